@@ -12,7 +12,7 @@ public class force_to_rigidbody : MonoBehaviour {
 
 		GetComponent<Rigidbody>().AddRelativeForce(force * Vector3.left);
 
-		Invoke ("make_kinematics",2.5f);
+		StartCoroutine ("make_kinematics");
 
 	}
 

@@ -150,7 +150,7 @@ public class humvee_controller : MonoBehaviour {
 
 	}
 
-	public void damage(int damage_amount){
+	public void damage_is(int damage_amount){
 
 
 		if (is_destroyed) {

@@ -75,7 +75,6 @@ public class main_menu_1 : MonoBehaviour {
 			main_menu_panel.SetActive (true);
 		}
 		else if(!PlayerPrefs.HasKey("language_selected")){
-			PlayerPrefs.SetInt ("language_selected", 1);
 			languages_panel.SetActive (true);
 		}
 		else

@@ -1,0 +1,119 @@
+// The host's part of the Unity player: it registers the game's scenes, loads the first one and
+// carries out the player's typed commands (see README).
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static class Game
+    {
+        public static void RegisterScenes()
+        {
+            Engine.RegisterScene(0, "preloading", BootScene.Build);
+            Engine.RegisterScene(1, "main_menu", MenuScene.Build);
+            Engine.RegisterScene(2, "level", LevelScene.Build);
+            Engine.RegisterScene(3, "weapon_selection", () => MenuScene.BuildWeaponTest("weapon_selection"));
+            Engine.RegisterScene(4, "test_weapon_selection", () => MenuScene.BuildWeaponTest("test_weapon_selection"));
+        }
+
+        /// <summary>Starts the player: a fresh engine with the first scene loaded.</summary>
+        public static void Start()
+        {
+            Engine.Reset();
+            RegisterScenes();
+            SceneManager.LoadScene(0);
+            Engine.Frame();
+        }
+
+        static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+
+        /// <summary>Carries out one typed command; an unknown object or method prints one error line.</summary>
+        public static void Do(string line)
+        {
+            var w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0) return;
+            try
+            {
+                switch (w[0])
+                {
+                    case "tap": Tap(w[1], w[2], w.Length > 3 ? w[3] : null); Engine.Frame(); break;
+                    case "press": GUI.Press(string.Join(" ", w.Skip(1))); Engine.Frame(); break;
+                    case "hold": Hold(w[1], float.Parse(w[2], Inv)); break;
+                    case "aim": Aim(w[1]); break;
+                    case "wait": Engine.Run(float.Parse(w[1], Inv)); break;
+                    case "show": Show(); break;
+                    case "prefs": foreach (var p in PlayerPrefs.All.OrderBy(p => p.Key)) Console.WriteLine(p.Key + " = " + Convert.ToString(p.Value, Inv)); break;
+                    case "quit": Application.Quit(); break;
+                    default: throw new ArgumentException("unknown command '" + w[0] + "'");
+                }
+            }
+            catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException)
+            {
+                Console.WriteLine("error: " + e.Message);
+            }
+        }
+
+        static GameObject Find(string name) => GameObject.Find(name) ?? throw new ArgumentException("no active object '" + name + "'");
+
+        static void Tap(string objectName, string method, string arg)
+        {
+            var go = Find(objectName);
+            foreach (var c in go.GetComponents<MonoBehaviour>())
+            {
+                var m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+                if (m == null) continue;
+                var args = arg == null ? null : new[] { Parse(arg, m.GetParameters()[0].ParameterType) };
+                try { m.Invoke(c, args); }
+                catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+                return;
+            }
+            throw new ArgumentException("no method '" + method + "' on '" + objectName + "'");
+        }
+
+        static object Parse(string arg, Type type)
+        {
+            if (type == typeof(GameObject)) return Find(arg);
+            if (type.IsEnum) return Enum.Parse(type, arg);
+            return Convert.ChangeType(arg, type, Inv);
+        }
+
+        static void Hold(string objectName, float seconds)
+        {
+            var button = Find(objectName).GetComponent<Selectable>() ?? throw new ArgumentException("'" + objectName + "' is not a button");
+            button.held = true;
+            Engine.Run(seconds);
+            button.held = false;
+        }
+
+        /// <summary>Turns the Player so that the screen centre points at the object.</summary>
+        public static void Aim(string objectName)
+        {
+            var target = Find(objectName);
+            var collider = target.GetComponent<Collider>();
+            var point = collider != null ? collider.bounds.center : target.transform.position;
+            var player = GameObject.FindGameObjectWithTag("Player") ?? throw new ArgumentException("no Player in this scene");
+            player.transform.rotation = Quaternion.LookRotation(point - Camera.main.transform.position);
+        }
+
+        static void Show()
+        {
+            Console.WriteLine("scene: " + SceneManager.GetActiveScene().name);
+            foreach (var go in UnityEngine.Object.FindObjectsOfType(typeof(Graphic)).Cast<Graphic>().Where(g => g.enabled))
+            {
+                if (go is Text t) Console.WriteLine("  " + Path(go.transform) + ": \"" + t.text.Replace("\n", "\\n") + "\"");
+                else if (go is Image i && i.type == Image.Type.Filled) Console.WriteLine("  " + Path(go.transform) + ": fill " + i.fillAmount.ToString("0.00", Inv));
+            }
+            var panels = Build.Panels.Where(p => p != null).ToList();
+            Console.WriteLine("panels on: " + string.Join(", ", panels.Where(p => p.activeInHierarchy).Select(p => p.name)));
+            Console.WriteLine("panels off: " + string.Join(", ", panels.Where(p => !p.activeInHierarchy).Select(p => p.name)));
+            Console.WriteLine("buttons: " + string.Join(", ", GUI.Drawn));
+        }
+
+        static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
+    }
+}

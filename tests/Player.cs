@@ -1,0 +1,50 @@
+// The tests' one helper: it starts the program as host/ does (same scene registration) on fresh
+// prefs and fresh game statics, and plays commands as a player types them.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Player
+{
+    static readonly Dictionary<FieldInfo, object> initial = typeof(main_menu_1).Assembly.GetTypes()
+        .Where(t => !t.ContainsGenericParameters)
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly)
+        .ToDictionary(f => f, f => f.GetValue(null));
+
+    /// <summary>A first launch: no prefs, the statics as the program starts with them.</summary>
+    public static void Start(Action<Dictionary<string, object>> prefs = null, bool keepPrefs = false)
+    {
+        foreach (var f in initial) f.Key.SetValue(null, f.Value);
+        Settings.PrefsFile = Path.Combine(Path.GetTempPath(), "sniper_test_prefs.json");
+        Settings.WebAddress = null;
+        Settings.Platform = RuntimePlatform.Android;
+        Settings.DebugBuild = false;
+        if (!keepPrefs) File.Delete(Settings.PrefsFile);
+        Game.Start();
+    }
+
+    /// <summary>Runs each command line as the program does.</summary>
+    public static void Do(params string[] commands)
+    {
+        foreach (var c in commands) Game.Do(c);
+    }
+
+    public static GameObject Find(string name) => GameObject.Find(name) ?? throw new Xunit.Sdk.XunitException("no active object " + name);
+    public static T Get<T>(string name) => Find(name).GetComponent<T>();
+    public static bool Shows(string name) => GameObject.Find(name) != null;
+
+    /// <summary>From a fresh start to the main menu: consent given and the loading done.</summary>
+    public static void ToMenu()
+    {
+        Start();
+        Do("tap preloading yes_consent 1", "wait 7");
+    }
+}
