@@ -20,7 +20,7 @@ static class Player
         .ToDictionary(f => f, f => f.GetValue(null));
 
     /// <summary>A first launch: no prefs, the statics as the program starts with them.</summary>
-    public static void Start(Action<Dictionary<string, object>> prefs = null, bool keepPrefs = false)
+    public static void Start(bool keepPrefs = false)
     {
         foreach (var f in initial) f.Key.SetValue(null, f.Value);
         Settings.PrefsFile = Path.Combine(Path.GetTempPath(), "sniper_test_prefs.json");
@@ -46,5 +46,12 @@ static class Player
     {
         Start();
         Do("tap preloading yes_consent 1", "wait 7");
+    }
+
+    /// <summary>From a fresh start through the menu into the given level, as a player goes.</summary>
+    public static void ToLevel(int level)
+    {
+        ToMenu();
+        Do("tap main_menu play_btn_presssed", "tap main_menu level_btn_pressed " + level, "tap Weapon_Selection play_pressed", "wait 1");
     }
 }

@@ -96,7 +96,7 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        readonly List<(string name, string tag, float length, Func<Animator, bool> when)> states = new List<(string, string, float, Func<Animator, bool>)>();
+        [SerializeField] List<(string name, string tag, float length, Func<Animator, bool> when)> states = new List<(string, string, float, Func<Animator, bool>)>();
         readonly HashSet<string> armed = new HashSet<string>();
         AnimatorStateInfo current;
         float leaveAt = float.MaxValue;
@@ -151,7 +151,7 @@ namespace UnityEngine
         public AudioClip clip;
         public bool mute, loop, playOnAwake;
         public float volume = 1;
-        public readonly List<AudioClip> Played = new List<AudioClip>();
+        [NonSerialized] public readonly List<AudioClip> Played = new List<AudioClip>();
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; Played.Add(clip); }
         public void PlayOneShot(AudioClip shot) => Played.Add(shot);
