@@ -23,6 +23,8 @@ namespace UnityEngine
         internal static Scene activeScene, pendingScene;
         static bool building, loadedOnce;
         public static bool QuitRequested { get; internal set; }
+        /// <summary>Called when a scene's objects are built, before they wake: a test may set inspector values here.</summary>
+        public static Action<Scene> SceneBuilt;
 
         /// <summary>Registers a scene under its build index and name; build creates its objects.</summary>
         public static void RegisterScene(int buildIndex, string name, Action build) => scenes[buildIndex] = new Scene(buildIndex, name, build);
@@ -311,6 +313,7 @@ namespace UnityEngine
             try { scene.build(); }
             catch (Exception e) { Debug.LogException(e); }
             finally { building = false; }
+            SceneBuilt?.Invoke(scene);
             foreach (var go in objects.Skip(first).ToList())
                 foreach (var b in go.components.OfType<Behaviour>().ToList())
                     if (go.activeInHierarchy && !b.destroyed) Wake(b);
