@@ -35,6 +35,8 @@ public class language_changer : MonoBehaviour
 
     void OnEnable()
     {
+        language_number = PlayerPrefs.GetInt("language_selected");
+
         if (my_text != null)
         {
             my_text.text = texts[language_number];
