@@ -368,7 +368,7 @@ namespace Host
         static GameObject Tutorial(Transform canvas, string name)
         {
             var panel = Panel(canvas, name);
-            panel.Add<Animator>();
+            panel.Add<Animator>(a => a.AddState("go_back", "go_back", 1, x => x.GetBool("go_back")));
             Obj("ok_button", panel.transform);
             return panel;
         }

@@ -39,7 +39,7 @@ public class nec_selection : MonoBehaviour {
 	/// <summary>
 	/// The promo panel comes back only when the main menu is active in the hierarchy, so closing
 	/// the store from another screen leaves it hidden. DontRequireReceiver avoids an error when the
-	/// banner has no screen_change method.
+	/// banner has no screen_change method. The panel the store was opened from comes back.
 	/// </summary>
 	public void ok_pressed()
 	{
@@ -51,6 +51,10 @@ public class nec_selection : MonoBehaviour {
 
 		if (GameObject.FindGameObjectWithTag ("custom_banner") != null) {
 			GameObject.FindGameObjectWithTag ("custom_banner").SendMessage ("screen_change", SendMessageOptions.DontRequireReceiver);
+		}
+
+		if (prev_panel != null) {
+			prev_panel.SetActive (true);
 		}
 
 		gameObject.SetActive (false);
