@@ -220,6 +220,7 @@ namespace Host
                 return part;
             }));
             debris.Add<destroy_after>(d => d.destroy_time = 5);
+            Obj(name + "_dust", debris.transform).Add<disbale_parent>().gameObject.Add<destroy_after>(d => d.destroy_time = 8);
             return Engine.MakePrefab(debris);
         }
 
@@ -352,6 +353,8 @@ namespace Host
             gui.Introduce_Medikit_Panel = Tutorial(canvas, "medikit_tutorial");
             gui.rocket_launcher_obj = player.GetComponentInChildren<Gun>().rocket_launcher;
 
+            var fader = Obj("screen_fader", canvas).Add<Image>(i => { i.color = Color.black; i.enabled = false; });
+            fader.gameObject.Add<UIFader>(f => f.img = fader);
             var fade = Panel(canvas, "kill_fade");
             fade.Add<curve_fadeout_image>(c => c.image = fade.Add<Image>(i => i.color = new Color(1, 0, 0, 0)));
             Obj("enemy_effect").Add<enemy_effect_controller>(e => e.fade_in_object = fade);

@@ -160,6 +160,7 @@ namespace Host
             var panel = Panel(canvas, "Weapon_Selection");
             panel.Add<weapon_selection>(w => { w.total_coins_text = Label(panel.transform, "weapon_coins"); w.loading_panel = loading; });
             var not_enough = Panel(panel.transform, "not_enough_coins");
+            not_enough.Add<destroy_after>(d => d.is_ui_panel = true);
             for (int weapon = 1; weapon <= 2; weapon++)
                 foreach (var kind in new[] { "clip", "damage", "zoom" })
                 {

@@ -161,7 +161,14 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public bool enabled = true, receiveShadows = true;
-        public Material material = new Material();
+        public Material sharedMaterial = new Material();
+        Material own;
+        /// <summary>As in Unity: this renderer's own copy of the shared material, made on first use.</summary>
+        public Material material
+        {
+            get => own ?? (own = new Material { name = sharedMaterial.name, mainTexture = sharedMaterial.mainTexture, color = sharedMaterial.color });
+            set => sharedMaterial = own = value;
+        }
         public Rendering.ShadowCastingMode shadowCastingMode = Rendering.ShadowCastingMode.On;
     }
     public class MeshRenderer : Renderer { }
