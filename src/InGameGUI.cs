@@ -407,6 +407,7 @@ public class InGameGUI : MonoBehaviour
     public void make_game_end_mode()
     {
         Mode = 2;
+        if (game_status) success_effect_completed ();
     }
 
     public void fb_pressed()

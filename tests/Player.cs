@@ -20,13 +20,13 @@ static class Player
         .ToDictionary(f => f, f => f.GetValue(null));
 
     /// <summary>A first launch: no prefs, the statics as the program starts with them.</summary>
-    public static void Start(bool keepPrefs = false)
+    public static void Start(bool keepPrefs = false, bool debugBuild = false)
     {
         foreach (var f in initial) f.Key.SetValue(null, f.Value);
         Settings.PrefsFile = Path.Combine(Path.GetTempPath(), "sniper_test_prefs.json");
         Settings.WebAddress = null;
         Settings.Platform = RuntimePlatform.Android;
-        Settings.DebugBuild = false;
+        Settings.DebugBuild = debugBuild;
         if (!keepPrefs) File.Delete(Settings.PrefsFile);
         Game.Start();
     }
