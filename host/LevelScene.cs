@@ -123,7 +123,7 @@ namespace Host
             dest.Add<dest_positions>(d => d.dest_pos = Repeat(4, i =>
             {
                 var cover = Obj("cover_" + i, dest.transform, x: -15 + 10 * i, z: 35);
-                cover.Add<target_properties>(t => { t.is_blocker = i % 2 == 0; t.is_pillar = i % 2 == 1; t.pillar_destinations = new[] { Obj("pillar_next_" + i, cover.transform, x: 3).transform }; });
+                cover.Add<target_properties>(t => { t.is_blocker = i % 2 == 0; t.is_pillar = i % 2 == 1; t.pillar_destinations = new[] { Obj("pillar_next_" + i, cover.transform, x: 1).transform }; });
                 return cover.transform;
             }));
             Route(env.transform, "humvee_spawn_pos", 0, 120);
@@ -175,12 +175,13 @@ namespace Host
         }
 
         /// <summary>A soldier's body: collider, health, blood, arrow, health display, skin and
-        /// animator, as every kind of soldier has it.</summary>
-        static GameObject Soldier(string name, Transform parent, string tag, float x = 0, float y = 0, float z = 0)
+        /// animator, as every kind of soldier has it; and enemy_damage with its head (tag body), but
+        /// for the paratrooper, whose enemy_controller takes its damage itself.</summary>
+        static GameObject Soldier(string name, Transform parent, string tag, float x = 0, float y = 0, float z = 0, bool damage = true)
         {
             var body = Obj(name, parent, tag, x: x, y: y, z: z);
             body.Box(0.8f, 1.6f, 0.8f, 0.8f);
-            Obj("head", body.transform, "body", y: 1.8f).Box(0.4f, 0.4f, 0.4f);
+            if (damage) Obj("head", body.transform, "body", y: 1.8f).Box(0.4f, 0.4f, 0.4f);
             Obj("arrow", body.transform, y: 3).Add<Arrow_disable>();
             Obj("muzzle", body.transform, y: 1.4f, z: 0.5f);
             var skin = Obj("skin", body.transform);
@@ -198,7 +199,7 @@ namespace Host
             animator.AddState("idle_look", "idle_look_tag", 2, a => a.GetBool("idle_look"));
             animator.AddState("firing_stand", "firing_stand_tag", 1.5f, a => a.GetBool("crouch") || a.GetBool("start_fire_for_pillar"));
             animator.AddState("idle_pillar", "idle_for_pillar", 1, a => a.GetBool("idle_pillar"));
-            body.Add<enemy_damage>(d =>
+            if (damage) body.Add<enemy_damage>(d =>
             {
                 d.blood_prefab = blood;
                 d.explosion_prefeb = explosion;
@@ -255,7 +256,7 @@ namespace Host
 
         static void Paratrooper()
         {
-            var para = Soldier("paratrooper", null, "enemy_soldier", x: 5, z: 40);
+            var para = Soldier("paratrooper", null, "enemy_soldier", x: 5, z: 40, damage: false);
             para.Add<Rigidbody>(r => { r.isKinematic = true; r.useGravity = false; });
             para.GetComponentInChildren<Animator>().gameObject.Add<Animation>();
             para.Add<enemy_controller>(c =>
