@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -45,6 +46,7 @@ namespace Host
                     case "press": GUI.Press(string.Join(" ", w.Skip(1))); Engine.Frame(); break;
                     case "hold": Hold(w[1], float.Parse(w[2], Inv)); break;
                     case "aim": Aim(w[1]); break;
+                    case "drag": Drag(w[1], float.Parse(w[2], Inv), float.Parse(w[3], Inv)); break;
                     case "wait": Engine.Run(float.Parse(w[1], Inv)); break;
                     case "show": Show(); break;
                     case "prefs": foreach (var p in PlayerPrefs.All.OrderBy(p => p.Key)) Console.WriteLine(p.Key + " = " + Convert.ToString(p.Value, Inv)); break;
@@ -98,6 +100,21 @@ namespace Host
             var point = collider != null ? collider.bounds.center : target.transform.position;
             var player = GameObject.FindGameObjectWithTag("Player") ?? throw new ArgumentException("no Player in this scene");
             player.transform.rotation = Quaternion.LookRotation(point - Camera.main.transform.position);
+        }
+
+        /// <summary>A finger put down at the screen centre on the object (its pointer-down handlers
+        /// told; "screen" for none), moved by (dx, dy) pixels and lifted, a frame each.</summary>
+        static void Drag(string objectName, float dx, float dy)
+        {
+            var start = new Vector2(Screen.width / 2f, Screen.height / 2f);
+            var handlers = objectName == "screen" ? new IPointerDownHandler[0] : Find(objectName).GetComponents<MonoBehaviour>().OfType<IPointerDownHandler>().ToArray();
+            Input.SetTouch(0, start, TouchPhase.Began);
+            foreach (var h in handlers) h.OnPointerDown(new PointerEventData { position = start });
+            Engine.Frame();
+            Input.SetTouch(0, start + new Vector2(dx, dy), TouchPhase.Moved);
+            Engine.Frame();
+            Input.SetTouch(0, start + new Vector2(dx, dy), TouchPhase.Ended);
+            Engine.Frame();
         }
 
         static void Show()
