@@ -8,231 +8,231 @@ using static Player;
 
 public class CombatTests
 {
-	static float Health(GameObject soldier) => soldier.GetComponentInChildren<health_display>().bar.fillAmount;
-	static int Count(string name) => Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name);
-	static string PlayerHealth => Get<Text>("health_value").text;
-	static GameObject[] Soldiers => GameObject.FindGameObjectsWithTag("enemy_soldier");
-	static bool Attacking(GameObject soldier) => soldier.GetComponent<enemy_attacking_1>().enabled;
+    static float Health(GameObject soldier) => soldier.GetComponentInChildren<health_display>().bar.fillAmount;
+    static int Count(string name) => Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name);
+    static string PlayerHealth => Get<Text>("health_value").text;
+    static GameObject[] Soldiers => GameObject.FindGameObjectsWithTag("enemy_soldier");
+    static bool Attacking(GameObject soldier) => soldier.GetComponent<enemy_attacking_1>().enabled;
 
-	[Fact]
-	public void FireButtonShootsWhatTheCentreAimsAtWithTheWeaponsDamage()
-	{
-		ToLevel(8);
-		var head = Find("head");
-		Do("aim head", "hold fire_button 0.1", "wait 0.2");
-		Assert.Equal(1 - game_data.Instance.ist_damage / 100f, Health(head.transform.parent.gameObject), 3);
-		Assert.Equal(1, Gun.head_shot_count);
-	}
+    [Fact]
+    public void FireButtonShootsWhatTheCentreAimsAtWithTheWeaponsDamage()
+    {
+        ToLevel(8);
+        var head = Find("head");
+        Do("aim head", "hold fire_button 0.1", "wait 0.2");
+        Assert.Equal(1 - game_data.Instance.ist_damage / 100f, Health(head.transform.parent.gameObject), 3);
+        Assert.Equal(1, Gun.head_shot_count);
+    }
 
-	[Fact]
-	public void GunReloadsAfterAClipOfGameDataSize()
-	{
-		ToLevel(8);
-		Do("aim wander_0", "hold fire_button 2.5");
-		Assert.Equal(game_data.Instance.ist_clip_size, Get<AudioSource>("interactive_sound").Played.Count(c => c.name == "wood_hit"));
-	}
+    [Fact]
+    public void GunReloadsAfterAClipOfGameDataSize()
+    {
+        ToLevel(8);
+        Do("aim wander_0", "hold fire_button 2.5");
+        Assert.Equal(game_data.Instance.ist_clip_size, Get<AudioSource>("interactive_sound").Played.Count(c => c.name == "wood_hit"));
+    }
 
-	[Theory]
-	[InlineData(8, "lake", "splash(Clone)")]
-	[InlineData(8, "wander_0", "sand_puff(Clone)")]
-	[InlineData(5, "heli(Clone)", "bullet_hole(Clone)")]
-	public void BulletShowsTheEffectOfWhatItHits(int level, string target, string effect)
-	{
-		ToLevel(level);
-		Do("aim " + target, "hold fire_button 0.1", "wait 0.5");
-		Assert.Equal(1, Count(effect));
-	}
+    [Theory]
+    [InlineData(8, "lake", "splash(Clone)")]
+    [InlineData(8, "wander_0", "sand_puff(Clone)")]
+    [InlineData(5, "heli(Clone)", "bullet_hole(Clone)")]
+    public void BulletShowsTheEffectOfWhatItHits(int level, string target, string effect)
+    {
+        ToLevel(level);
+        Do("aim " + target, "hold fire_button 0.1", "wait 0.5");
+        Assert.Equal(1, Count(effect));
+    }
 
-	[Fact]
-	public void RocketKillsSoldiersNearItsHitHurtsThoseFurtherAndIsCounted()
-	{
-		ToLevel(15);
-		Do("tap ingamegui switch_gun", "aim wander_4", "hold fire_button 0.1", "wait 0.3");
-		Assert.True(Shows("rocket_launcher"));
-		Assert.Equal(2, GameManager.soldier_killed);
-		Assert.Equal(new[] { 0.5f, 0.5f, 1, 1 }, Soldiers.Select(Health).OrderBy(h => h));
-		Assert.Equal("1", Get<Text>("rocket_count").text);
-		Do("wait 1.5", "hold fire_button 0.1");
-		Assert.Equal("0", Get<Text>("rocket_count").text);
-		Assert.True(Shows("out_of_rockets"));
-	}
+    [Fact]
+    public void RocketKillsSoldiersNearItsHitHurtsThoseFurtherAndIsCounted()
+    {
+        ToLevel(15);
+        Do("tap ingamegui switch_gun", "aim wander_4", "hold fire_button 0.1", "wait 0.3");
+        Assert.True(Shows("rocket_launcher"));
+        Assert.Equal(2, GameManager.soldier_killed);
+        Assert.Equal(new[] { 0.5f, 0.5f, 1, 1 }, Soldiers.Select(Health).OrderBy(h => h));
+        Assert.Equal("1", Get<Text>("rocket_count").text);
+        Do("wait 1.5", "hold fire_button 0.1");
+        Assert.Equal("0", Get<Text>("rocket_count").text);
+        Assert.True(Shows("out_of_rockets"));
+    }
 
-	[Fact]
-	public void DragTurnsTheViewButTheZoomSlidersFingerOnlyZooms()
-	{
-		ToLevel(8);
-		var player = Find("Player").transform;
-		Do("drag screen 100 0");
-		Assert.Equal(10, player.eulerAngles.y, 3);
-		Do("drag zoom_slider 0 -200");
-		Assert.Equal(10, player.eulerAngles.y, 3);
-		Assert.Equal(24, Camera.main.fieldOfView, 3); // 60 at half the way to game_data's 4x zoom
-	}
+    [Fact]
+    public void DragTurnsTheViewButTheZoomSlidersFingerOnlyZooms()
+    {
+        ToLevel(8);
+        var player = Find("Player").transform;
+        Do("drag screen 100 0");
+        Assert.Equal(10, player.eulerAngles.y, 3);
+        Do("drag zoom_slider 0 -200");
+        Assert.Equal(10, player.eulerAngles.y, 3);
+        Assert.Equal(24, Camera.main.fieldOfView, 3); // 60 at half the way to game_data's 4x zoom
+    }
 
-	[Fact]
-	public void ShotSoldierReactsRunsToCoverAndFiresAtThePlayer()
-	{
-		ToLevel(8);
-		var soldier = Find("soldier(Clone)");
-		Do("aim soldier(Clone)", "hold fire_button 0.1", "wait 7");
-		Assert.True(Attacking(soldier));
-		Assert.Contains(Get<dest_positions>("dest_pos").dest_pos, c => Vector3.Distance(c.position, soldier.transform.position) <= 0.2f);
-		Assert.NotEqual("100", PlayerHealth);
-	}
+    [Fact]
+    public void ShotSoldierReactsRunsToCoverAndFiresAtThePlayer()
+    {
+        ToLevel(8);
+        var soldier = Find("soldier(Clone)");
+        Do("aim soldier(Clone)", "hold fire_button 0.1", "wait 7");
+        Assert.True(Attacking(soldier));
+        Assert.Contains(Get<dest_positions>("dest_pos").dest_pos, c => Vector3.Distance(c.position, soldier.transform.position) <= 0.2f);
+        Assert.NotEqual("100", PlayerHealth);
+    }
 
-	[Fact]
-	public void KilledSoldierIsCountedAndRemovedAndItsBuildingSendsAnother()
-	{
-		ToLevel(11);
-		Do("wait 1.5");
-		var soldier = Find("building_soldier(Clone)");
-		Do("aim building_soldier(Clone)", "hold fire_button 0.1", "wait 0.1", "aim building_soldier(Clone)", "hold fire_button 0.1", "wait 0.1");
-		Assert.Equal("dead_soldier", soldier.tag);
-		Assert.Equal("1", Get<Text>("enemies_killed").text);
-		Assert.False(soldier.transform.Find("arrow").gameObject.activeSelf);
-		Assert.Equal(0, Health(soldier));
-		Do("wait 2.1");
-		Assert.Contains(Soldiers, s => s.name == "building_soldier(Clone)");
-		Do("wait 3");
-		Assert.True(soldier == null);
-	}
+    [Fact]
+    public void KilledSoldierIsCountedAndRemovedAndItsBuildingSendsAnother()
+    {
+        ToLevel(11);
+        Do("wait 1.5");
+        var soldier = Find("building_soldier(Clone)");
+        Do("aim building_soldier(Clone)", "hold fire_button 0.1", "wait 0.1", "aim building_soldier(Clone)", "hold fire_button 0.1", "wait 0.1");
+        Assert.Equal("dead_soldier", soldier.tag);
+        Assert.Equal("1", Get<Text>("enemies_killed").text);
+        Assert.False(soldier.transform.Find("arrow").gameObject.activeSelf);
+        Assert.Equal(0, Health(soldier));
+        Do("wait 2.1");
+        Assert.Contains(Soldiers, s => s.name == "building_soldier(Clone)");
+        Do("wait 3");
+        Assert.True(soldier == null);
+    }
 
-	[Fact]
-	public void AlertedBuildingSoldierRunsToAFiringPositionAndFires()
-	{
-		ToLevel(11);
-		Do("wait 1.5", "aim barrel_1", "hold fire_button 0.1", "wait 16");
-		Assert.Contains(Debug.Lines, l => l.StartsWith("print for fire"));
-	}
+    [Fact]
+    public void AlertedBuildingSoldierRunsToAFiringPositionAndFires()
+    {
+        ToLevel(11);
+        Do("wait 1.5", "aim barrel_1", "hold fire_button 0.1", "wait 16");
+        Assert.Contains(Debug.Lines, l => l.StartsWith("print for fire"));
+    }
 
-	[Theory]
-	[InlineData("aim paratrooper;hold fire_button 0.1;wait 0.3;hold fire_button 0.1;wait 0.2")]
-	[InlineData("tap ingamegui air_strike_pressed;wait 2")]
-	public void ParatrooperComesDownFiresAndDies(string kill)
-	{
-		ToLevel(13);
-		var para = Find("paratrooper");
-		Assert.True(para.transform.position.y > 30);
-		Do("wait 11"); // landed, and every fifth shot goes straight at the player
-		Assert.True(para.transform.position.y < 0 && !Shows("parachute"));
-		Assert.NotEqual("100", PlayerHealth);
-		Do(kill.Split(';'));
-		Assert.Equal("dead_soldier", para.tag);
-		Assert.Equal(1, GameManager.soldier_killed);
-		Do("wait 4");
-		Assert.True(para == null);
-	}
+    [Theory]
+    [InlineData("aim paratrooper;hold fire_button 0.1;wait 0.3;hold fire_button 0.1;wait 0.2")]
+    [InlineData("tap ingamegui air_strike_pressed;wait 2")]
+    public void ParatrooperComesDownFiresAndDies(string kill)
+    {
+        ToLevel(13);
+        var para = Find("paratrooper");
+        Assert.True(para.transform.position.y > 30);
+        Do("wait 11"); // landed, and every fifth shot goes straight at the player
+        Assert.True(para.transform.position.y < 0 && !Shows("parachute"));
+        Assert.NotEqual("100", PlayerHealth);
+        Do(kill.Split(';'));
+        Assert.Equal("dead_soldier", para.tag);
+        Assert.Equal(1, GameManager.soldier_killed);
+        Do("wait 4");
+        Assert.True(para == null);
+    }
 
-	[Fact]
-	public void TowerSoldierLandsFiresAndTheKillEffectLosesTheLevel()
-	{
-		ToLevel(4);
-		Do("wait 3.6");
-		Assert.False(Shows("parachute"));
-		Do("wait 2");
-		Assert.Equal(0.2f, Time.timeScale);
-		Assert.True(Shows("kill_fade"));
-		Assert.False(Get<MouseLook>("Player").enabled);
-		Do("wait 6");
-		Assert.False(Shows("sniper_rifle"));
-		Assert.True(Shows("scratch_panel"));
-		Do("wait 8");
-		Assert.True(Shows("level_fail_panel"));
-	}
+    [Fact]
+    public void TowerSoldierLandsFiresAndTheKillEffectLosesTheLevel()
+    {
+        ToLevel(4);
+        Do("wait 3.6");
+        Assert.False(Shows("parachute"));
+        Do("wait 2");
+        Assert.Equal(0.2f, Time.timeScale);
+        Assert.True(Shows("kill_fade"));
+        Assert.False(Get<MouseLook>("Player").enabled);
+        Do("wait 6");
+        Assert.False(Shows("sniper_rifle"));
+        Assert.True(Shows("scratch_panel"));
+        Do("wait 8");
+        Assert.True(Shows("level_fail_panel"));
+    }
 
-	[Fact]
-	public void TowerSoldierShotBeforeItFiresKillsNobody()
-	{
-		ToLevel(4);
-		Do("aim tower_soldier", "hold fire_button 0.1", "wait 0.3", "hold fire_button 0.1", "wait 8");
-		Assert.False(Shows("kill_fade"));
-		Assert.Equal(1, Time.timeScale);
-	}
+    [Fact]
+    public void TowerSoldierShotBeforeItFiresKillsNobody()
+    {
+        ToLevel(4);
+        Do("aim tower_soldier", "hold fire_button 0.1", "wait 0.3", "hold fire_button 0.1", "wait 8");
+        Assert.False(Shows("kill_fade"));
+        Assert.Equal(1, Time.timeScale);
+    }
 
-	[Theory]
-	[InlineData(9, 5)]  // odd level: bullets
-	[InlineData(6, 20)] // even level: rockets
-	public void HumveeStopsNearFiresAndFallsPast100Damage(int level, int damage)
-	{
-		ToLevel(level);
-		for (int i = 0; i < 40 && PlayerHealth == "100"; i++) Do("wait 0.5");
-		Assert.Equal((100 - damage).ToString(), PlayerHealth);
-		Do("aim humvee(Clone)", "hold fire_button 0.1", "wait 0.2", "hold fire_button 0.1", "wait 0.2");
-		Assert.True(Shows("humvee(Clone)"));
-		Do("hold fire_button 0.1", "wait 0.2");
-		Assert.False(Shows("humvee(Clone)"));
-		Assert.True(Shows("humvee_wreck(Clone)"));
-		Assert.Equal(1, GameManager.humvee_destroyed);
-	}
+    [Theory]
+    [InlineData(9, 5)]  // odd level: bullets
+    [InlineData(6, 20)] // even level: rockets
+    public void HumveeStopsNearFiresAndFallsPast100Damage(int level, int damage)
+    {
+        ToLevel(level);
+        for (int i = 0; i < 40 && PlayerHealth == "100"; i++) Do("wait 0.5");
+        Assert.Equal((100 - damage).ToString(), PlayerHealth);
+        Do("aim humvee(Clone)", "hold fire_button 0.1", "wait 0.2", "hold fire_button 0.1", "wait 0.2");
+        Assert.True(Shows("humvee(Clone)"));
+        Do("hold fire_button 0.1", "wait 0.2");
+        Assert.False(Shows("humvee(Clone)"));
+        Assert.True(Shows("humvee_wreck(Clone)"));
+        Assert.Equal(1, GameManager.humvee_destroyed);
+    }
 
-	[Fact]
-	public void HeliFallsPast999DamageWithItsCrew()
-	{
-		ToLevel(5);
-		for (int i = 0; i < 9; i++) Do("aim heli(Clone)", "hold fire_button 0.1", "wait 0.2");
-		Assert.True(Shows("heli(Clone)"));
-		Do("aim heli(Clone)", "hold fire_button 0.1", "wait 0.4");
-		Assert.False(Shows("heli(Clone)"));
-		Assert.True(Shows("heli_wreck(Clone)"));
-		Assert.Equal(1, GameManager.heli_destroyed);
-		Assert.Equal(1, GameManager.soldier_killed);
-	}
+    [Fact]
+    public void HeliFallsPast999DamageWithItsCrew()
+    {
+        ToLevel(5);
+        for (int i = 0; i < 9; i++) Do("aim heli(Clone)", "hold fire_button 0.1", "wait 0.2");
+        Assert.True(Shows("heli(Clone)"));
+        Do("aim heli(Clone)", "hold fire_button 0.1", "wait 0.4");
+        Assert.False(Shows("heli(Clone)"));
+        Assert.True(Shows("heli_wreck(Clone)"));
+        Assert.Equal(1, GameManager.heli_destroyed);
+        Assert.Equal(1, GameManager.soldier_killed);
+    }
 
-	[Fact]
-	public void HeliRouteGoesAtItsWaypointsSpeedAndAlertsTheSoldiersWhereItSays()
-	{
-		ToLevel(5);
-		var heli = Find("heli(Clone)").transform;
-		var from = heli.position;
-		Do("wait 0.02");
-		Assert.Equal(12 / 60f, Vector3.Distance(from, heli.position), 3); // a frame at 12 a second
-		Assert.DoesNotContain(Soldiers, Attacking);
-		for (int i = 0; i < 30 && !Soldiers.Any(Attacking); i++) Do("wait 1");
-		Assert.All(Soldiers, s => Assert.True(Attacking(s)));
-	}
+    [Fact]
+    public void HeliRouteGoesAtItsWaypointsSpeedAndAlertsTheSoldiersWhereItSays()
+    {
+        ToLevel(5);
+        var heli = Find("heli(Clone)").transform;
+        var from = heli.position;
+        Do("wait 0.02");
+        Assert.Equal(12 / 60f, Vector3.Distance(from, heli.position), 3); // a frame at 12 a second
+        Assert.DoesNotContain(Soldiers, Attacking);
+        for (int i = 0; i < 30 && !Soldiers.Any(Attacking); i++) Do("wait 1");
+        Assert.All(Soldiers, s => Assert.True(Attacking(s)));
+    }
 
-	[Fact]
-	public void BoatReachingAFailingWaypointLosesTheLevel()
-	{
-		ToLevel(13);
-		var health = Get<Image>("health_bar");
-		Find("boat_point_2").GetComponent<speed_giver>().can_fail_level = true;
-		Do("wait 12");
-		Assert.True(Shows("level_fail_panel"));
-		Assert.True(health.fillAmount > 0);
-	}
+    [Fact]
+    public void BoatReachingAFailingWaypointLosesTheLevel()
+    {
+        ToLevel(13);
+        var health = Get<Image>("health_bar");
+        Find("boat_point_2").GetComponent<speed_giver>().can_fail_level = true;
+        Do("wait 12");
+        Assert.True(Shows("level_fail_panel"));
+        Assert.True(health.fillAmount > 0);
+    }
 
-	[Fact]
-	public void ShotBarrelKillsSoldiersWithin6AndAlertsTheRest()
-	{
-		ToLevel(8);
-		Do("aim barrel_0", "hold fire_button 0.1", "wait 0.2");
-		Assert.False(Shows("barrel_0"));
-		Assert.Equal(1, GameManager.soldier_killed);
-		Assert.All(Soldiers, s => Assert.True(Attacking(s)));
-	}
+    [Fact]
+    public void ShotBarrelKillsSoldiersWithin6AndAlertsTheRest()
+    {
+        ToLevel(8);
+        Do("aim barrel_0", "hold fire_button 0.1", "wait 0.2");
+        Assert.False(Shows("barrel_0"));
+        Assert.Equal(1, GameManager.soldier_killed);
+        Assert.All(Soldiers, s => Assert.True(Attacking(s)));
+    }
 
-	[Fact]
-	public void BuildingFallsAtTheFifteenthHitKillingSoldiersWithin20()
-	{
-		ToLevel(11);
-		Do("aim building", "hold fire_button 2", "wait 1.5", "hold fire_button 0.7", "wait 0.2");
-		Assert.True(Shows("building"));
-		Do("hold fire_button 0.1", "wait 0.2");
-		Assert.False(Shows("building"));
-		Assert.Equal(1, GameManager.soldier_killed);
-	}
+    [Fact]
+    public void BuildingFallsAtTheFifteenthHitKillingSoldiersWithin20()
+    {
+        ToLevel(11);
+        Do("aim building", "hold fire_button 2", "wait 1.5", "hold fire_button 0.7", "wait 0.2");
+        Assert.True(Shows("building"));
+        Do("hold fire_button 0.1", "wait 0.2");
+        Assert.False(Shows("building"));
+        Assert.Equal(1, GameManager.soldier_killed);
+    }
 
-	[Theory]
-	[InlineData("hold fire_button 0.1;wait 0.2")] // the 12th hit: 600
-	[InlineData("tap ingamegui air_strike_pressed;wait 2")]
-	public void TankExplodesAt600DamageOrAnAirStrike(string attack)
-	{
-		ToLevel(12);
-		Do("aim tank", "hold fire_button 2", "wait 1.5", "hold fire_button 0.1", "wait 0.2");
-		Assert.True(Shows("tank")); // 11 hits
-		Do(attack.Split(';'));
-		Assert.False(Shows("tank"));
-		Assert.True(Shows("tank_wreck(Clone)"));
-	}
+    [Theory]
+    [InlineData("hold fire_button 0.1;wait 0.2")] // the 12th hit: 600
+    [InlineData("tap ingamegui air_strike_pressed;wait 2")]
+    public void TankExplodesAt600DamageOrAnAirStrike(string attack)
+    {
+        ToLevel(12);
+        Do("aim tank", "hold fire_button 2", "wait 1.5", "hold fire_button 0.1", "wait 0.2");
+        Assert.True(Shows("tank")); // 11 hits
+        Do(attack.Split(';'));
+        Assert.False(Shows("tank"));
+        Assert.True(Shows("tank_wreck(Clone)"));
+    }
 }
