@@ -64,7 +64,7 @@ namespace Host
                     .Add<on_barrel_explode>(b => { b.is_barrel = true; b.explosion_particles = explosion; b.explode_points = b.transform; b.destroy_prefab = new[] { Debris("barrel_debris"), smoke }; });
             if (level % 10 == 1) Building();
             if (level % 10 == 2) Tank();
-            if (level % 10 == 3) { Paratrooper(); Boat(); }
+            if (level % 10 == 3) { Paratrooper("paratrooper", 5); Paratrooper("paratrooper_2", 12); Boat(); }
             if (level % 10 == 4) TowerSoldier();
             Obj("agent").Add<AgentController>(a => a.pointer = Engine.MakePrefab(Obj("pointer")));
             Gui(player);
@@ -153,7 +153,10 @@ namespace Host
             cam.Add<Camera>();
             cam.Add<GameManager1>(g => g.click_sound = cam.Add<AudioSource>(a => a.clip = new AudioClip { name = "click" }));
             var gun = Obj("gun", cam.transform, "gun");
-            var rocket = Engine.MakePrefab(Obj("rocket").Add<player_bullet_mover>(b => { b.is_rocket = true; b.explosion = explosion; b.water_effect_prefab = Effect("splash"); }).gameObject);
+            var rocket = Obj("rocket", tag: "Bullet").Add<player_bullet_mover>(b => { b.is_rocket = true; b.explosion = explosion; b.water_effect_prefab = Effect("splash"); }).gameObject;
+            rocket.Add<BoxCollider>(c => { c.size = new Vector3(0.3f, 0.3f, 0.3f); c.isTrigger = true; });
+            rocket.Add<Damage>(d => d.Damage = 100);
+            Engine.MakePrefab(rocket);
             var bullet = Engine.MakePrefab(Obj("bullet").Add<player_bullet_mover>(b =>
             {
                 b.explosion = explosion;
@@ -255,9 +258,9 @@ namespace Host
             });
         }
 
-        static void Paratrooper()
+        static void Paratrooper(string name, float x)
         {
-            var para = Soldier("paratrooper", null, "enemy_soldier", x: 5, z: 40, damage: false);
+            var para = Soldier(name, null, "enemy_soldier", x: x, z: 40, damage: false);
             para.Add<Rigidbody>(r => { r.isKinematic = true; r.useGravity = false; });
             para.GetComponentInChildren<Animator>().gameObject.Add<Animation>();
             para.Add<enemy_controller>(c =>

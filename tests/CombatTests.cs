@@ -118,9 +118,21 @@ public class CombatTests
         Assert.NotEqual("100", PlayerHealth);
         Do(kill.Split(';'));
         Assert.Equal("dead_soldier", para.tag);
-        Assert.Equal(1, GameManager.soldier_killed);
+        Assert.Equal(kill.StartsWith("tap") ? 2 : 1, GameManager.soldier_killed); // the strike takes both paratroopers
         Do("wait 4");
         Assert.True(para == null);
+    }
+
+    [Fact]
+    public void RocketIntoAParatrooperExplodesTheOneBesideIt()
+    {
+        ToMenu();
+        PlayerPrefs.SetInt("saved_missiles", 1);
+        Do("tap main_menu play_btn_presssed", "tap main_menu level_btn_pressed 13", "tap Weapon_Selection play_pressed", "wait 12");
+        var beside = Find("paratrooper_2");
+        Do("tap ingamegui switch_gun", "aim paratrooper", "hold fire_button 0.1", "wait 0.5");
+        Assert.Equal("dead_soldier", beside.tag);
+        Assert.Equal(2, GameManager.soldier_killed);
     }
 
     [Fact]

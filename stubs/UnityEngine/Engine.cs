@@ -40,7 +40,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var go in objects) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
-            objects.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); operations.Clear();
+            objects.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); operations.Clear(); touching.Clear();
             activeScene = pendingScene = null; loadedOnce = building = false; QuitRequested = false;
             Time.Reset(); Input.Reset(); GUI.Reset(); Application.Reset(); Debug.Reset(); PlayerPrefs.Load();
             foreach (var reset in resets) reset();
@@ -346,12 +346,31 @@ namespace UnityEngine
             }
             foreach (var co in coroutines.ToList())
                 if (!co.done && !Object.IsNull(co.owner) && co.ready()) Step(co);
+            Triggers();
             foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Call(b, "LateUpdate");
             GUI.BeginFrame();
             foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Call(b, "OnGUI");
             GUI.EndFrame();
             foreach (var d in destroys.Where(d => Time.time >= d.due).ToList()) { destroys.Remove(d); DestroyNow(d.obj); }
             Input.EndFrame();
+        }
+
+        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
+        /// <summary>OnTriggerEnter(other) when a collider starts to overlap a trigger (bounds only).</summary>
+        static void Triggers()
+        {
+            var colliders = Object.FindObjectsOfType(typeof(Collider)).Cast<Collider>().Where(c => c.enabled).ToList();
+            var now = new HashSet<(Collider, Collider)>();
+            foreach (var a in colliders)
+            {
+                var receivers = a.gameObject.components.OfType<MonoBehaviour>().Where(b => FindMethod(b.GetType(), "OnTriggerEnter") != null).ToList();
+                if (receivers.Count == 0) continue;
+                foreach (var b in colliders.Where(b => b.gameObject != a.gameObject && (a.isTrigger || b.isTrigger) && a.bounds.Intersects(b.bounds)))
+                    if (now.Add((a, b)) && !touching.Contains((a, b)))
+                        foreach (var r in receivers) if (!r.destroyed) Call(r, "OnTriggerEnter", b);
+            }
+            touching = now;
         }
 
         /// <summary>Runs frames for the given seconds of unscaled time (60 frames a second).</summary>

@@ -201,6 +201,8 @@ namespace UnityEngine
         public Vector3 extents => size / 2;
         public Vector3 min => center - extents;
         public Vector3 max => center + extents;
+        public bool Intersects(Bounds b) =>
+            Math.Abs(center.x - b.center.x) <= extents.x + b.extents.x && Math.Abs(center.y - b.center.y) <= extents.y + b.extents.y && Math.Abs(center.z - b.center.z) <= extents.z + b.extents.z;
         public bool IntersectRay(Ray ray, out float distance)
         {
             float near = 0, far = float.MaxValue;
