@@ -1,6 +1,7 @@
 // Stand-ins for the three ad services: Unity Ads (UnityEngine.Advertisements), Chartboost and
-// Facebook Audience Network. No ad is fetched or shown: loading or caching makes an ad available,
-// showing it prints a line and uses it up, and a rewarded video completes and reports so.
+// Facebook Audience Network. No ad is fetched or shown: loading or caching makes an ad available
+// (a Chartboost cache two seconds later), showing it prints a line and uses it up, and a rewarded
+// video completes and reports so.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -59,23 +60,29 @@ namespace ChartboostSDK
         public override string ToString() => name;
     }
 
+    /// <summary>A cache request is ready CacheSeconds (real time) after it is made, as a download is.</summary>
     public static class Chartboost
     {
-        static readonly HashSet<string> interstitials = new HashSet<string>(), videos = new HashSet<string>();
+        public const float CacheSeconds = 2;
+        static readonly Dictionary<string, float> interstitials = new Dictionary<string, float>(), videos = new Dictionary<string, float>();
         public static event Action<CBLocation, int> didCompleteRewardedVideo;
         static Chartboost() => Engine.resets.Add(() => { interstitials.Clear(); videos.Clear(); didCompleteRewardedVideo = null; });
 
-        public static void cacheInterstitial(CBLocation location) => interstitials.Add(location.name);
-        public static bool hasInterstitial(CBLocation location) => interstitials.Contains(location.name);
+        static void Cache(Dictionary<string, float> ads, CBLocation location) => ads.TryAdd(location.name, Time.realtimeSinceStartup + CacheSeconds);
+        static bool Has(Dictionary<string, float> ads, CBLocation location) => ads.TryGetValue(location.name, out var ready) && Time.realtimeSinceStartup >= ready;
+        static bool Use(Dictionary<string, float> ads, CBLocation location) => Has(ads, location) && ads.Remove(location.name);
+
+        public static void cacheInterstitial(CBLocation location) => Cache(interstitials, location);
+        public static bool hasInterstitial(CBLocation location) => Has(interstitials, location);
         public static void showInterstitial(CBLocation location)
         {
-            if (interstitials.Remove(location.name)) Console.WriteLine("[Chartboost] interstitial " + location);
+            if (Use(interstitials, location)) Console.WriteLine("[Chartboost] interstitial " + location);
         }
-        public static void cacheRewardedVideo(CBLocation location) => videos.Add(location.name);
-        public static bool hasRewardedVideo(CBLocation location) => videos.Contains(location.name);
+        public static void cacheRewardedVideo(CBLocation location) => Cache(videos, location);
+        public static bool hasRewardedVideo(CBLocation location) => Has(videos, location);
         public static void showRewardedVideo(CBLocation location)
         {
-            if (!videos.Remove(location.name)) return;
+            if (!Use(videos, location)) return;
             Console.WriteLine("[Chartboost] rewarded video " + location);
             didCompleteRewardedVideo?.Invoke(location, 0);
         }
