@@ -31,15 +31,6 @@ public class AdsTests
         finally { BillingService.Answer = id => false; }
     }
 
-    static void Boot(bool debugBuild = false)
-    {
-        Start(debugBuild: debugBuild);
-        Do("tap preloading yes_consent 1", "wait 7");
-    }
-
-    static void Play(int level) =>
-        Do("tap main_menu play_btn_presssed", "tap main_menu level_btn_pressed " + level, "tap Weapon_Selection play_pressed", "wait 1");
-
     /// <summary>Plays the level on until it is won.</summary>
     static void Win()
     {
@@ -51,7 +42,7 @@ public class AdsTests
     [Fact]
     public void TheAdButtonShowsTheReadyUnityAdOutsideTestMode()
     {
-        Boot();
+        ToMenu();
         Assert.Contains("Show Ad", GUI.Drawn);
         Assert.Equal(new[] { "[Unity Ads] video" }, AdsShown("press Show Ad"));
         Do("wait 0.1");
@@ -61,7 +52,7 @@ public class AdsTests
     [Fact]
     public void EachPauseShowsAnAdFromTheFirstNetworkThatStillHasOne()
     {
-        Boot(debugBuild: true);
+        ToMenu(debugBuild: true);
         Play(8);
         foreach (var ad in new[] { "[Unity Ads] video (test mode)", "[Audience Network] interstitial YOUR_FB_INTERSTITIAL_PLACEMENT_ID",
             "[Audience Network] interstitial YOUR_FB_FILL_PLACEMENT_ID", "[Chartboost] interstitial Default", "[Chartboost] interstitial Startup" })
@@ -73,7 +64,7 @@ public class AdsTests
     [Fact]
     public void PaidRemoveAdsEndsAdsBannersAndPromosAlsoAfterARestart()
     {
-        Boot(debugBuild: true);
+        ToMenu(debugBuild: true);
         Do("tap main_menu language_selection_panel 1");
         Assert.True(Advertisement.Banner.isShowing);
         Assert.True(Shows("promo_button"));

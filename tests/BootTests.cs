@@ -127,9 +127,9 @@ public class BootTests : IDisposable
         Start();
         Assert.Equal("Pakistan", PlayerPrefs.GetString("which_country"));
         Settings.WebAddress = server.Address;
-        Do("tap preloading yes_consent 1", "wait 7");
+        Consent();
         Assert.Equal("Turkey", PlayerPrefs.GetString("which_country"));
-        Do("tap main_menu play_btn_presssed", "tap main_menu level_btn_pressed 8", "tap Weapon_Selection play_pressed", "wait 1");
+        Play(8);
         Assert.Equal("level", Scene);
         Assert.Equal(1, server.Count("/json/"));
     }
@@ -164,7 +164,7 @@ public class BootTests : IDisposable
         Assert.Matches(@"^/aag/aag_[123]\.html$", Assert.Single(server.Paths, p => p.StartsWith("/aag/")));
 
         pages = new Dictionary<string, string> { ["aag"] = "aag:" };
-        Do("tap preloading yes_consent 1", "wait 7");
+        Consent();
         Assert.Matches(@"^aag:/aag/aag_[123]\.html$", links.more_games_link1);
         Assert.Equal(1, server.Count("/s3dg/"));
     }
@@ -178,7 +178,7 @@ public class BootTests : IDisposable
         Start();
         Assert.Equal(DevPage, links.more_games_link1);
         up = true;
-        Do("tap preloading yes_consent 1", "wait 7");
+        Consent();
         Assert.Equal(2, server.Count("/s3dg/"));
         Assert.Equal("s3dg page", links.more_games_link1);
     }
@@ -188,9 +188,9 @@ public class BootTests : IDisposable
     {
         Start();
         var ads = Find("ads");
-        Do("tap preloading yes_consent 1", "wait 7");
+        Consent();
         Assert.Same(ads, Find("ads"));
-        Do("tap main_menu play_btn_presssed", "tap main_menu level_btn_pressed 8", "tap Weapon_Selection play_pressed", "wait 1");
+        Play(8);
         Assert.Equal("level", Scene);
         Assert.Same(ads, Find("ads"));
         SceneManager.LoadScene("preloading");

@@ -10,7 +10,7 @@ public class CombatTests
 {
     static float Health(GameObject soldier) => soldier.GetComponentInChildren<health_display>().bar.fillAmount;
     static int Count(string name) => Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name);
-    static string PlayerHealth => Get<Text>("health_value").text;
+    static string PlayerHealth => Text("health_value");
     static GameObject[] Soldiers => GameObject.FindGameObjectsWithTag("enemy_soldier");
     static bool Attacking(GameObject soldier) => soldier.GetComponent<enemy_attacking_1>().enabled;
 
@@ -128,7 +128,8 @@ public class CombatTests
     {
         ToMenu();
         PlayerPrefs.SetInt("saved_missiles", 1);
-        Do("tap main_menu play_btn_presssed", "tap main_menu level_btn_pressed 13", "tap Weapon_Selection play_pressed", "wait 12");
+        Play(13);
+        Do("wait 11");
         var beside = Find("paratrooper_2");
         Do("tap ingamegui switch_gun", "aim paratrooper", "hold fire_button 0.1", "wait 0.5");
         Assert.Equal("dead_soldier", beside.tag);

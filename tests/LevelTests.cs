@@ -9,13 +9,7 @@ using static Player;
 
 public class LevelTests
 {
-    static string Text(string name) => Get<Text>(name).text;
     static GameObject[] Soldiers() => GameObject.FindGameObjectsWithTag("enemy_soldier");
-
-    static void Play(int level)
-    {
-        Do("tap main_menu play_btn_presssed", "tap main_menu level_btn_pressed " + level, "tap Weapon_Selection play_pressed", "wait 1");
-    }
 
     /// <summary>Shoots the soldiers one by one, in the head, until the level ends.</summary>
     static void ShootAll()

@@ -13,7 +13,6 @@ using static Player;
 
 public class MenuTests
 {
-    static string Text(string name) => Get<Text>(name).text;
 
     /// <summary>A later launch: the stored prefs kept, consent already given.</summary>
     static void Relaunch()
@@ -100,7 +99,7 @@ public class MenuTests
         Start();
         Settings.WebAddress = address;
         Game.Start();
-        Do("tap preloading yes_consent 1", "wait 7");
+        Consent();
         Assert.Equal("Germany", PlayerPrefs.GetString("which_country"));
         Assert.True(Shows("languages_panel"));
         Assert.False(Shows("main_menu_panel"));

@@ -41,17 +41,26 @@ static class Player
     public static T Get<T>(string name) => Find(name).GetComponent<T>();
     public static bool Shows(string name) => GameObject.Find(name) != null;
 
-    /// <summary>From a fresh start to the main menu: consent given and the loading done.</summary>
-    public static void ToMenu()
+    public static string Text(string name) => Get<UnityEngine.UI.Text>(name).text;
+
+    /// <summary>The consent given on the boot scene and the loading done: the menu shows.</summary>
+    public static void Consent() => Do("tap preloading yes_consent 1", "wait 7");
+
+    /// <summary>From a fresh start to the main menu.</summary>
+    public static void ToMenu(bool debugBuild = false)
     {
-        Start();
-        Do("tap preloading yes_consent 1", "wait 7");
+        Start(debugBuild: debugBuild);
+        Consent();
     }
 
-    /// <summary>From a fresh start through the menu into the given level, as a player goes.</summary>
+    /// <summary>From the main menu into the given level, as a player goes.</summary>
+    public static void Play(int level) =>
+        Do("tap main_menu play_btn_presssed", "tap main_menu level_btn_pressed " + level, "tap Weapon_Selection play_pressed", "wait 1");
+
+    /// <summary>From a fresh start through the menu into the given level.</summary>
     public static void ToLevel(int level)
     {
         ToMenu();
-        Do("tap main_menu play_btn_presssed", "tap main_menu level_btn_pressed " + level, "tap Weapon_Selection play_pressed", "wait 1");
+        Play(level);
     }
 }
