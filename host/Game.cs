@@ -42,10 +42,11 @@ namespace Host
             {
                 switch (w[0])
                 {
-                    case "tap": Tap(w[1], w[2], w.Length > 3 ? w[3] : null); Engine.Frame(); break;
+                    case "tap": Tap(w[1], w[2], w.Skip(3).ToArray()); Engine.Frame(); break;
                     case "press": GUI.Press(string.Join(" ", w.Skip(1))); Engine.Frame(); break;
                     case "hold": Hold(w[1], float.Parse(w[2], Inv)); break;
                     case "aim": Aim(w[1]); break;
+                    case "click": Input.Click(ScreenPoint(w[1])); Engine.Frame(); break;
                     case "drag": Drag(w[1], float.Parse(w[2], Inv), float.Parse(w[3], Inv)); break;
                     case "wait": Engine.Run(float.Parse(w[1], Inv)); break;
                     case "show": Show(); break;
@@ -62,14 +63,16 @@ namespace Host
 
         static GameObject Find(string name) => GameObject.Find(name) ?? throw new ArgumentException("no active object '" + name + "'");
 
-        static void Tap(string objectName, string method, string arg)
+        /// <summary>Calls the named method, a parsed value for each parameter, on a component of the
+        /// object; purchase_succeeded's methods are the store's answers, not buttons.</summary>
+        static void Tap(string objectName, string method, string[] values)
         {
             var go = Find(objectName);
-            foreach (var c in go.GetComponents<MonoBehaviour>())
+            foreach (var c in go.GetComponents<MonoBehaviour>().Where(c => !(c is purchase_succeeded)))
             {
-                var m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+                var m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == values.Length);
                 if (m == null) continue;
-                var args = arg == null ? null : new[] { Parse(arg, m.GetParameters()[0].ParameterType) };
+                var args = m.GetParameters().Select((p, i) => Parse(values[i], p.ParameterType)).ToArray();
                 try { m.Invoke(c, args); }
                 catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
                 return;
@@ -84,6 +87,24 @@ namespace Host
             return Convert.ChangeType(arg, type, Inv);
         }
 
+        static Vector3 Centre(GameObject target)
+        {
+            var collider = target.GetComponent<Collider>();
+            return collider != null ? collider.bounds.center : target.transform.position;
+        }
+
+        /// <summary>Where the object's centre shows on the screen; off the screen, the screen's edge
+        /// on the way to it from the middle.</summary>
+        static Vector3 ScreenPoint(string objectName)
+        {
+            var cam = Camera.main ?? throw new ArgumentException("no camera in this scene");
+            var to = Centre(Find(objectName)) - cam.transform.position;
+            float tan = (float)Math.Tan(cam.fieldOfView * Mathf.Deg2Rad / 2);
+            float x = Vector3.Dot(to, cam.transform.right) / (tan * Screen.width / Screen.height), y = Vector3.Dot(to, cam.transform.up) / tan;
+            float depth = Math.Max(Vector3.Dot(to, cam.transform.forward), Math.Max(Math.Abs(x), Math.Abs(y)));
+            return new Vector3((1 + x / depth) * Screen.width / 2, (1 + y / depth) * Screen.height / 2);
+        }
+
         static void Hold(string objectName, float seconds)
         {
             var button = Find(objectName).GetComponent<Selectable>() ?? throw new ArgumentException("'" + objectName + "' is not a button");
@@ -95,9 +116,7 @@ namespace Host
         /// <summary>Turns the Player so that the screen centre points at the object.</summary>
         public static void Aim(string objectName)
         {
-            var target = Find(objectName);
-            var collider = target.GetComponent<Collider>();
-            var point = collider != null ? collider.bounds.center : target.transform.position;
+            var point = Centre(Find(objectName));
             var player = GameObject.FindGameObjectWithTag("Player") ?? throw new ArgumentException("no Player in this scene");
             player.transform.rotation = Quaternion.LookRotation(point - Camera.main.transform.position);
         }
@@ -124,7 +143,12 @@ namespace Host
             {
                 if (go is Text t) Console.WriteLine("  " + Path(go.transform) + ": \"" + t.text.Replace("\n", "\\n") + "\"");
                 else if (go is Image i && i.type == Image.Type.Filled) Console.WriteLine("  " + Path(go.transform) + ": fill " + i.fillAmount.ToString("0.00", Inv));
+                else if (go is Image && go.color.a < 1) Console.WriteLine("  " + Path(go.transform) + ": alpha " + go.color.a.ToString("0.00", Inv));
             }
+            Console.WriteLine("sounds: " + string.Join(", ", AudioSource.Heard));
+            AudioSource.Heard.Clear();
+            var music = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>().Where(a => a.enabled && a.loop && a.isPlaying);
+            Console.WriteLine("music: " + string.Join(", ", music.Select(a => a.clip.name + (a.mute ? " (muted)" : ""))));
             var panels = Build.Panels.Where(p => p != null).ToList();
             Console.WriteLine("panels on: " + string.Join(", ", panels.Where(p => p.activeInHierarchy).Select(p => p.name)));
             Console.WriteLine("panels off: " + string.Join(", ", panels.Where(p => !p.activeInHierarchy).Select(p => p.name)));

@@ -1,7 +1,8 @@
 // Scene 2, "level": InGameGUI with GameManager and store on the ingamegui object, the Player with
 // the gun, the environment with its start, route and firing positions, the enemies and vehicles as
-// prefabs, barrels, and what the level number brings (a building, a tank, a paratrooper and a
-// boat, or a tower soldier), as a level scene file would hold them.
+// prefabs, barrels, a wooden crate, and what the level number brings (a building, a tank, a
+// paratrooper and a boat whose last waypoint loses the level, or a tower soldier), as a level
+// scene file would hold them.
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;
@@ -84,7 +85,7 @@ namespace Host
                 s.wood_hit = new AudioClip { name = "wood_hit" };
             });
             var music = Obj("ingame_music", tag: "ingame_music");
-            music.Add<ingame_music>(m => { m.source = music.Add<AudioSource>(); m.tracks = Repeat(3, i => new AudioClip { name = "track_" + i }); });
+            music.Add<ingame_music>(m => { m.source = music.Add<AudioSource>(a => a.loop = true); m.tracks = Repeat(3, i => new AudioClip { name = "track_" + i }); });
         }
 
         static array_start_pos Environment(int level)
@@ -111,6 +112,7 @@ namespace Host
             Obj("lookingpos", env.transform, "lookingpos", z: 100).transform.rotation = Quaternion.Euler(0, 180, 0);
             Obj("look", env.transform, "look", z: 10);
             Obj("signpost", env.transform, x: 4, z: 20).Add<lookat>();
+            Obj("crate", env.transform, "wood", x: 8, z: 3).Box(1, 1, 1, 0.5f);
 
             var wand = Obj("dest_wand", env.transform, "dest_wand");
             wand.Add<position_distributor>(p => p.wandering_pos = Repeat(12, i => Obj("wander_" + i, wand.transform, x: -30 + 5 * i, z: 45 + i % 3 * 5).transform));
@@ -134,7 +136,7 @@ namespace Host
                 Obj("heli_point_" + i, heli_route.transform, x: (i - 1) * 40, y: 30, z: 100 - 10 * i).Add<speed_giver>(s => { s.speed = 12; s.can_alert = i == 2; });
             var boat_route = Obj("boat_wandering_pos", env.transform, "boat_wandering_pos");
             for (int i = 0; i < 4; i++)
-                Obj("boat_point_" + i, boat_route.transform, x: 40 + i % 2 * 30, z: 100 + i / 2 * 30).Add<speed_giver>(s => { s.speed = 8; s.interjection_point = i == 3; s.can_alert = i == 1; });
+                Obj("boat_point_" + i, boat_route.transform, x: 40 + i % 2 * 30, z: 100 + i / 2 * 30).Add<speed_giver>(s => { s.speed = 8; s.interjection_point = i == 3; s.can_alert = i == 1; s.can_fail_level = i == 3; });
             return start;
         }
 

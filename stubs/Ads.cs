@@ -1,7 +1,7 @@
 // Stand-ins for the three ad services: Unity Ads (UnityEngine.Advertisements), Chartboost and
 // Facebook Audience Network. No ad is fetched or shown: loading or caching makes an ad available
 // (a Chartboost cache two seconds later), showing it prints a line and uses it up, and a rewarded
-// video completes and reports so.
+// video completes and reports so. The Unity banner prints a line when it shows and when it hides.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -44,8 +44,17 @@ namespace UnityEngine.Advertisements
         public static class Banner
         {
             public static bool isShowing { get; internal set; }
-            public static void Show(string placementId) { if (isInitialized) isShowing = true; }
-            public static void Hide() => isShowing = false;
+            public static void Show(string placementId)
+            {
+                if (!isInitialized) return;
+                isShowing = true;
+                Console.WriteLine("[Unity Ads] banner " + placementId);
+            }
+            public static void Hide()
+            {
+                isShowing = false;
+                Console.WriteLine("[Unity Ads] banner hidden");
+            }
         }
     }
 }

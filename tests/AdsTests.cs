@@ -1,6 +1,4 @@
 // Issue 8: ads, banners, purchases and rewards, share and rate, played from the program's start.
-using System;
-using System.IO;
 using System.Linq;
 using Billing;
 using UnityEngine;
@@ -13,16 +11,9 @@ public class AdsTests
 {
     const string Store = "https://play.google.com/store/apps/details?id=";
 
-    /// <summary>The lines the ad services print while the commands run.</summary>
-    static string[] AdsShown(params string[] commands)
-    {
-        var was = Console.Out;
-        var lines = new StringWriter();
-        Console.SetOut(lines);
-        try { Do(commands); }
-        finally { Console.SetOut(was); }
-        return lines.ToString().Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("[") && !l.StartsWith("[Billing]")).ToArray();
-    }
+    /// <summary>The lines the ad services print for the ads they show while the commands run.</summary>
+    static string[] AdsShown(params string[] commands) =>
+        Printed(commands).Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("[") && !l.StartsWith("[Billing]") && !l.StartsWith("[Unity Ads] banner")).ToArray();
 
     static void Paid(params string[] commands)
     {
@@ -64,7 +55,8 @@ public class AdsTests
     [Fact]
     public void PaidRemoveAdsEndsAdsBannersAndPromosAlsoAfterARestart()
     {
-        ToMenu(debugBuild: true);
+        Start(debugBuild: true);
+        Assert.Contains("[Unity Ads] banner banner", Printed("tap preloading yes_consent 1", "wait 7"));
         Do("tap main_menu language_selection_panel 1");
         Assert.True(Advertisement.Banner.isShowing);
         Assert.True(Shows("promo_button"));

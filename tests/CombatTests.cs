@@ -35,6 +35,7 @@ public class CombatTests
     [Theory]
     [InlineData(8, "lake", "splash(Clone)")]
     [InlineData(8, "wander_0", "sand_puff(Clone)")]
+    [InlineData(8, "crate", "splinters(Clone)")]
     [InlineData(5, "heli(Clone)", "bullet_hole(Clone)")]
     public void BulletShowsTheEffectOfWhatItHits(int level, string target, string effect)
     {
@@ -209,9 +210,11 @@ public class CombatTests
     {
         ToLevel(13);
         var health = Get<Image>("health_bar");
-        Find("boat_point_2").GetComponent<speed_giver>().can_fail_level = true;
         Do("wait 12");
+        Assert.False(Shows("level_fail_panel")); // past the earlier waypoints
+        Do("wait 4");
         Assert.True(Shows("level_fail_panel"));
+        Assert.InRange(Vector3.Distance(Find("boat").transform.position, Find("boat_point_3").transform.position), 0, 5);
         Assert.True(health.fillAmount > 0);
     }
 

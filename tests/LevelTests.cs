@@ -225,15 +225,13 @@ public class LevelTests
         ToMenu();
         if (muted) Do("tap main_menu setting_btn_pressed", "tap main_menu music_clicked music_button", "tap main_menu sound_clicked sound_button", "tap main_menu back_of_setting_pressed");
         Play(8);
-        var music = Get<AudioSource>("ingame_music");
-        Assert.True(music.isPlaying);
-        Assert.Equal("track_0", music.clip.name);
-        Assert.Equal(muted, music.mute);
+        Printed("show"); // the menu's sounds
         Do("tap ingamegui air_strike_pressed", "wait 3", "tap ingamegui paused_btn_pressed");
-        var effects = Get<AudioSource>("interactive_sound").Played.Select(c => c.name).ToList();
-        var clicks = Camera.main.GetComponent<AudioSource>().Played;
-        if (muted) Assert.Empty(effects.Concat(clicks.Select(c => c.name)));
-        else Assert.Equal(new[] { "request_air_support", "enemy_die", "you_spotted" }, effects.Distinct());
-        if (!muted) Assert.Single(clicks);
+        var shown = Printed("show").Split('\n').Select(l => l.Trim()).ToList();
+        Assert.Contains("music: track_0" + (muted ? " (muted)" : ""), shown);
+        var sounds = shown.Single(l => l.StartsWith("sounds:")).Substring(7).Split(',', System.StringSplitOptions.TrimEntries | System.StringSplitOptions.RemoveEmptyEntries);
+        if (muted) Assert.Empty(sounds);
+        else Assert.Equal(new[] { "request_air_support", "enemy_die", "you_spotted", "click" }, sounds.Distinct());
+        if (!muted) Assert.Single(sounds, "click");
     }
 }

@@ -37,6 +37,17 @@ static class Player
         foreach (var c in commands) Game.Do(c);
     }
 
+    /// <summary>What the program prints while the commands run.</summary>
+    public static string Printed(params string[] commands)
+    {
+        var was = Console.Out;
+        var lines = new StringWriter();
+        Console.SetOut(lines);
+        try { Do(commands); }
+        finally { Console.SetOut(was); }
+        return lines.ToString();
+    }
+
     public static GameObject Find(string name) => GameObject.Find(name) ?? throw new Xunit.Sdk.XunitException("no active object " + name);
     public static T Get<T>(string name) => Find(name).GetComponent<T>();
     public static bool Shows(string name) => GameObject.Find(name) != null;

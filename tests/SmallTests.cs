@@ -30,12 +30,12 @@ public class SmallTests
     {
         ToLevel(8);
         var image = Get<Image>("screen_fader");
-        Get<UIFader>("screen_fader").Fade(direction, 0.5f, 0.25f);
-        Do("wait 0.2");
+        Do("tap screen_fader Fade " + direction + " 0.5 0.25", "wait 0.2");
         Assert.False(image.enabled);
         Do("wait 0.1");
         Assert.True(image.enabled);
         Assert.InRange(image.color.a, from - 0.2f, from + 0.2f);
+        Assert.Matches(@"screen_fader: alpha 0\.\d\d", Printed("show"));
         Do("wait 0.5");
         Assert.Equal(1 - from, image.color.a);
         Assert.Equal(from == 0, image.enabled);
@@ -162,8 +162,7 @@ public class SmallTests
     public void ClickOnTheGroundSendsTheAgentThere()
     {
         ToLevel(8);
-        Input.Click(new Vector3(640, 100));
-        Frame();
+        Do("click ground");
         var pointer = Find("pointer(Clone)").transform.position;
         Assert.Equal(0, pointer.y, 3);
         Assert.InRange(pointer.z, 1, 10);

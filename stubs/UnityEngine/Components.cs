@@ -145,17 +145,21 @@ namespace UnityEngine
         public void Stop() => playing = null;
     }
 
-    /// <summary>Records what is played; nothing is heard.</summary>
+    /// <summary>Records what is played; nothing is heard. Heard lists every clip played but for
+    /// looping ones (music), "(muted)" where the source was muted, until the host clears it.</summary>
     public class AudioSource : Behaviour
     {
+        public static readonly List<string> Heard = new List<string>();
+        static AudioSource() => Engine.resets.Add(Heard.Clear);
         public AudioClip clip;
         public bool mute, loop, playOnAwake;
         public float volume = 1;
         [NonSerialized] public readonly List<AudioClip> Played = new List<AudioClip>();
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; Played.Add(clip); }
-        public void PlayOneShot(AudioClip shot) => Played.Add(shot);
+        public void Play() { isPlaying = true; Played.Add(clip); if (!loop) Hear(clip); }
+        public void PlayOneShot(AudioClip shot) { Played.Add(shot); Hear(shot); }
         public void Stop() => isPlaying = false;
+        void Hear(AudioClip played) => Heard.Add(played.name + (mute ? " (muted)" : ""));
     }
 
     public class Renderer : Component
