@@ -68,7 +68,7 @@ public class Gun : MonoBehaviour {
 			}
 			return;
 		}
-		if (target_object != null && target_object.name == "head") {
+		if (target_object != null && target_object.name == "head" && !target_object.transform.parent.CompareTag ("dead_soldier")) {
 			head_shot_count++;
 		}
 		next_fire_time = Time.time + fire_rate;

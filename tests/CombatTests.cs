@@ -22,6 +22,11 @@ public class CombatTests
         Do("aim head", "hold fire_button 0.1", "wait 0.2");
         Assert.Equal(1 - game_data.Instance.ist_damage / 100f, Health(head.transform.parent.gameObject), 3);
         Assert.Equal(1, Gun.head_shot_count);
+        Do("hold fire_button 3");
+        Assert.Equal("dead_soldier", head.transform.parent.tag);
+        var alive = Gun.head_shot_count;
+        Do("aim head", "hold fire_button 1"); // at the head of the soldier lying dead
+        Assert.Equal(alive, Gun.head_shot_count);
     }
 
     [Fact]
