@@ -1,6 +1,6 @@
 /*
  * Facebook Audience Network interstitials for the ads chain: both placements load at start, and
- * each show method shows its ad when one is loaded, else sends rotate_ads.
+ * each show method shows its ad when one is loaded and then loads the next, else sends rotate_ads.
  */
 using UnityEngine;
 using AudienceNetwork;
@@ -33,6 +33,7 @@ public class FB_Ads_Calling : MonoBehaviour {
 		}
 		if (ad != null && ad.IsValid ()) {
 			ad.Show ();
+			ad.LoadAd ();
 		} else {
 			gameObject.SendMessage ("rotate_ads");
 		}

@@ -1,7 +1,7 @@
 // Stand-ins for the three ad services: Unity Ads (UnityEngine.Advertisements), Chartboost and
 // Facebook Audience Network. No ad is fetched or shown: loading or caching makes an ad available
-// (a Chartboost cache two seconds later), showing it prints a line and uses it up, and a rewarded
-// video completes and reports so.
+// two seconds later, as a download is, showing it prints a line and uses it up (Unity Ads then
+// loads the next itself), and a rewarded video completes and reports so.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -17,7 +17,7 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        static readonly HashSet<string> loaded = new HashSet<string>();
+        static readonly Dictionary<string, float> loaded = new Dictionary<string, float>();
         public static bool isSupported => Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
         public static bool isInitialized { get; private set; }
         public static bool testMode { get; private set; }
@@ -30,13 +30,15 @@ namespace UnityEngine.Advertisements
             Load("video");
             Load("rewardedVideo");
         }
-        public static void Load(string placementId) { if (isInitialized) loaded.Add(placementId); }
+        public static void Load(string placementId) { if (isInitialized) loaded.TryAdd(placementId, Time.realtimeSinceStartup + ChartboostSDK.Chartboost.CacheSeconds); }
         public static bool IsReady() => IsReady("video");
-        public static bool IsReady(string placementId) => loaded.Contains(placementId);
+        public static bool IsReady(string placementId) => loaded.TryGetValue(placementId, out var ready) && Time.realtimeSinceStartup >= ready;
         public static void Show() => Show("video", null);
         public static void Show(string placementId, ShowOptions options)
         {
-            if (!loaded.Remove(placementId)) { options?.resultCallback?.Invoke(ShowResult.Failed); return; }
+            if (!IsReady(placementId)) { options?.resultCallback?.Invoke(ShowResult.Failed); return; }
+            loaded.Remove(placementId);
+            Load(placementId);
             Console.WriteLine("[Unity Ads] " + placementId + (testMode ? " (test mode)" : ""));
             options?.resultCallback?.Invoke(ShowResult.Finished);
         }
@@ -94,14 +96,14 @@ namespace AudienceNetwork
     public class InterstitialAd
     {
         public readonly string placementId;
-        bool loaded;
+        float ready = float.MaxValue;
         public InterstitialAd(string placementId) { this.placementId = placementId; }
-        public void LoadAd() => loaded = true;
-        public bool IsValid() => loaded;
+        public void LoadAd() => ready = Time.realtimeSinceStartup + ChartboostSDK.Chartboost.CacheSeconds;
+        public bool IsValid() => Time.realtimeSinceStartup >= ready;
         public bool Show()
         {
-            if (!loaded) return false;
-            loaded = false;
+            if (!IsValid()) return false;
+            ready = float.MaxValue;
             Console.WriteLine("[Audience Network] interstitial " + placementId);
             return true;
         }

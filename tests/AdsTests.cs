@@ -54,11 +54,13 @@ public class AdsTests
     {
         ToMenu(debugBuild: true);
         Play(8);
-        foreach (var ad in new[] { "[Unity Ads] video (test mode)", "[Audience Network] interstitial YOUR_FB_INTERSTITIAL_PLACEMENT_ID",
-            "[Audience Network] interstitial YOUR_FB_FILL_PLACEMENT_ID", "[Chartboost] interstitial Default", "[Chartboost] interstitial Startup" })
-            Assert.Equal(ad, Assert.Single(AdsShown("tap ingamegui paused_btn_pressed", "tap ingamegui resume_pressed")));
-        Assert.Empty(AdsShown("tap ingamegui paused_btn_pressed", "tap ingamegui resume_pressed")); // the end of the list
-        Assert.Equal(new[] { "[Chartboost] interstitial Default" }, AdsShown("wait 2", "tap ingamegui paused_btn_pressed"));
+        for (int round = 0; round < 2; round++, Do("wait 2")) // each network has its next ad two seconds after a show
+        {
+            foreach (var ad in new[] { "[Unity Ads] video (test mode)", "[Audience Network] interstitial YOUR_FB_INTERSTITIAL_PLACEMENT_ID",
+                "[Audience Network] interstitial YOUR_FB_FILL_PLACEMENT_ID", "[Chartboost] interstitial Default", "[Chartboost] interstitial Startup" })
+                Assert.Equal(ad, Assert.Single(AdsShown("tap ingamegui paused_btn_pressed", "tap ingamegui resume_pressed")));
+            Assert.Empty(AdsShown("tap ingamegui paused_btn_pressed", "tap ingamegui resume_pressed")); // the end of the list
+        }
     }
 
     [Fact]
