@@ -26,10 +26,12 @@ public class nec_selection : MonoBehaviour {
 	GameObject ads_obj ;
 
 	/// <summary>
-	/// Looked up once here; each buy method repeats the lookup if it is still null.
+	/// Runs when the panel first opens and fills the pack labels. ads_obj is looked up once here;
+	/// each buy method repeats the lookup if it is still null.
 	/// </summary>
 	void Start(){
 		ads_obj = GameObject.FindGameObjectWithTag ("ads_obj");
+		assign_values ();
 	}
 
 	void Awake(){

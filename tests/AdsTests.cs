@@ -163,7 +163,9 @@ public class AdsTests
     public void ACoinPackAddsItsCoinsOnlyWhenPaid()
     {
         ToMenu();
-        Do("tap main_menu store_open", "tap store_panel buy_coins_pack_one");
+        Do("tap main_menu store_open");
+        Assert.Equal(("12000", "$14.99"), (Text("pack_coins_5"), Text("pack_price_5")));
+        Do("tap store_panel buy_coins_pack_one");
         Assert.Equal(10, PlayerPrefs.GetInt("total_coins"));
         Paid("tap store_panel buy_coins_pack_fifth");
         Assert.Equal(12010, PlayerPrefs.GetInt("total_coins"));
