@@ -1,6 +1,7 @@
 /*
  * Turns the Player's view by touch drag: degrees_per_pixel times the sensitivity set in the
- * settings. The finger that holds the zoom slider (do_not_move) does not turn it until now_move.
+ * settings, which it takes from the stored sen_value at start. The finger that holds the zoom
+ * slider (do_not_move) does not turn it until now_move.
  */
 using UnityEngine;
 
@@ -9,6 +10,10 @@ public class MouseLook : MonoBehaviour {
 	public static float sensitivity = 1;
 	public float degrees_per_pixel = 0.1f;
 	int ignored_finger = -1;
+
+	void Start () {
+		sensitivity = PlayerPrefs.GetFloat ("sen_value");
+	}
 
 	void Update () {
 		foreach (Touch touch in Input.touches) {

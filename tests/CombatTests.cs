@@ -68,9 +68,9 @@ public class CombatTests
         ToLevel(8);
         var player = Find("Player").transform;
         Do("drag screen 100 0");
-        Assert.Equal(10, player.eulerAngles.y, 3);
+        Assert.Equal(5, player.eulerAngles.y, 3); // 0.1 degree a pixel times the sensitivity 0.5 stored on a first launch
         Do("drag zoom_slider 0 -200");
-        Assert.Equal(10, player.eulerAngles.y, 3);
+        Assert.Equal(5, player.eulerAngles.y, 3);
         Assert.Equal(24, Camera.main.fieldOfView, 3); // 60 at half the way to game_data's 4x zoom
     }
 
