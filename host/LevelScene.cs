@@ -201,7 +201,7 @@ namespace Host
             animator.AddState("look_here_there", "look_here_there_tag", 2, a => a.GetBool("look_here_there"));
             animator.AddState("idle_look", "idle_look_tag", 2, a => a.GetBool("idle_look"));
             animator.AddState("firing_stand", "firing_stand_tag", 1.5f, a => a.GetBool("crouch") || a.GetBool("start_fire_for_pillar"));
-            animator.AddState("idle_pillar", "idle_for_pillar", 1, a => a.GetBool("idle_pillar"));
+            animator.AddState("idle_pillar", "idle_for_pillar", 1, a => a.GetBool("idle_pillar"), loop: true);
             if (damage) body.Add<enemy_damage>(d =>
             {
                 d.blood_prefab = blood;

@@ -108,6 +108,10 @@ public class CombatTests
         ToLevel(11);
         Do("wait 1.5", "aim barrel_1", "hold fire_button 0.1", "wait 16");
         Assert.Contains(Debug.Lines, l => l.StartsWith("print for fire"));
+        Do("wait 160"); // cover to cover, pillars among them, and it stands still at none
+        int lines = Debug.Lines.Count;
+        Do("wait 15");
+        Assert.Contains(Debug.Lines.Skip(lines), l => l.StartsWith("print for fire"));
     }
 
     [Theory]

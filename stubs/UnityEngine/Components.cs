@@ -92,16 +92,17 @@ namespace UnityEngine
     }
 
     /// <summary>Keeps parameters; the current state is the one played, or one of the states the
-    /// host gave it, entered when its condition turns true and left after its length.</summary>
+    /// host gave it, entered when its condition turns true and left after its length; a looping
+    /// state (an idle clip) is entered again while its condition holds.</summary>
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        [SerializeField] List<(string name, string tag, float length, Func<Animator, bool> when)> states = new List<(string, string, float, Func<Animator, bool>)>();
+        [SerializeField] List<(string name, string tag, float length, Func<Animator, bool> when, bool loop)> states = new List<(string, string, float, Func<Animator, bool>, bool)>();
         readonly HashSet<string> armed = new HashSet<string>();
         AnimatorStateInfo current;
         float leaveAt = float.MaxValue;
 
-        public void AddState(string name, string tag, float length, Func<Animator, bool> when) => states.Add((name, tag, length, when));
+        public void AddState(string name, string tag, float length, Func<Animator, bool> when, bool loop = false) => states.Add((name, tag, length, when, loop));
         public void Play(string stateName) => Play(stateName, stateName, float.MaxValue);
         void Play(string name, string tag, float length) { current = new AnimatorStateInfo { name = name, tag = tag }; leaveAt = Time.time + length; }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => current;
@@ -120,7 +121,7 @@ namespace UnityEngine
             foreach (var s in states)
             {
                 if (!s.when(this)) armed.Remove(s.name);
-                else if (current.name == null && armed.Add(s.name)) Play(s.name, s.tag, s.length);
+                else if (current.name == null && (armed.Add(s.name) || s.loop)) Play(s.name, s.tag, s.length);
             }
         }
     }
