@@ -45,11 +45,13 @@ public class AdsTests
     {
         ToMenu(debugBuild: true);
         Play(8);
-        foreach (var ad in new[] { "[Unity Ads] video (test mode)", "[Audience Network] interstitial YOUR_FB_INTERSTITIAL_PLACEMENT_ID",
-            "[Audience Network] interstitial YOUR_FB_FILL_PLACEMENT_ID", "[Chartboost] interstitial Default", "[Chartboost] interstitial Startup" })
-            Assert.Equal(ad, Assert.Single(AdsShown("tap ingamegui paused_btn_pressed", "tap ingamegui resume_pressed")));
-        Assert.Empty(AdsShown("tap ingamegui paused_btn_pressed", "tap ingamegui resume_pressed")); // the end of the list
-        Assert.Equal(new[] { "[Chartboost] interstitial Default" }, AdsShown("wait 2", "tap ingamegui paused_btn_pressed"));
+        for (int round = 0; round < 2; round++, Do("wait 2")) // each network has its next ad two seconds after a show
+        {
+            foreach (var ad in new[] { "[Unity Ads] video (test mode)", "[Audience Network] interstitial YOUR_FB_INTERSTITIAL_PLACEMENT_ID",
+                "[Audience Network] interstitial YOUR_FB_FILL_PLACEMENT_ID", "[Chartboost] interstitial Default", "[Chartboost] interstitial Startup" })
+                Assert.Equal(ad, Assert.Single(AdsShown("tap ingamegui paused_btn_pressed", "tap ingamegui resume_pressed")));
+            Assert.Empty(AdsShown("tap ingamegui paused_btn_pressed", "tap ingamegui resume_pressed")); // the end of the list
+        }
     }
 
     [Fact]
@@ -153,7 +155,9 @@ public class AdsTests
     public void ACoinPackAddsItsCoinsOnlyWhenPaid()
     {
         ToMenu();
-        Do("tap main_menu store_open", "tap store_panel buy_coins_pack_one");
+        Do("tap main_menu store_open");
+        Assert.Equal(("12000", "$14.99"), (Text("pack_coins_5"), Text("pack_price_5")));
+        Do("tap store_panel buy_coins_pack_one");
         Assert.Equal(10, PlayerPrefs.GetInt("total_coins"));
         Paid("tap store_panel buy_coins_pack_fifth");
         Assert.Equal(12010, PlayerPrefs.GetInt("total_coins"));

@@ -22,6 +22,11 @@ public class CombatTests
         Do("aim head", "hold fire_button 0.1", "wait 0.2");
         Assert.Equal(1 - game_data.Instance.ist_damage / 100f, Health(head.transform.parent.gameObject), 3);
         Assert.Equal(1, Gun.head_shot_count);
+        Do("hold fire_button 3");
+        Assert.Equal("dead_soldier", head.transform.parent.tag);
+        var alive = Gun.head_shot_count;
+        Do("aim head", "hold fire_button 1"); // at the head of the soldier lying dead
+        Assert.Equal(alive, Gun.head_shot_count);
     }
 
     [Fact]
@@ -64,9 +69,9 @@ public class CombatTests
         ToLevel(8);
         var player = Find("Player").transform;
         Do("drag screen 100 0");
-        Assert.Equal(10, player.eulerAngles.y, 3);
+        Assert.Equal(5, player.eulerAngles.y, 3); // 0.1 degree a pixel times the sensitivity 0.5 stored on a first launch
         Do("drag zoom_slider 0 -200");
-        Assert.Equal(10, player.eulerAngles.y, 3);
+        Assert.Equal(5, player.eulerAngles.y, 3);
         Assert.Equal(24, Camera.main.fieldOfView, 3); // 60 at half the way to game_data's 4x zoom
     }
 
@@ -104,6 +109,10 @@ public class CombatTests
         ToLevel(11);
         Do("wait 1.5", "aim barrel_1", "hold fire_button 0.1", "wait 16");
         Assert.Contains(Debug.Lines, l => l.StartsWith("print for fire"));
+        Do("wait 160"); // cover to cover, pillars among them, and it stands still at none
+        int lines = Debug.Lines.Count;
+        Do("wait 15");
+        Assert.Contains(Debug.Lines.Skip(lines), l => l.StartsWith("print for fire"));
     }
 
     [Theory]
