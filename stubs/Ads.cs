@@ -7,6 +7,21 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+namespace UnityEngine
+{
+    /// <summary>Ads asked for by name; each is ready Seconds (real time) after it is asked for, as a
+    /// download is, and is used up when shown.</summary>
+    class Downloads
+    {
+        public const float Seconds = 2;
+        readonly Dictionary<string, float> ready = new Dictionary<string, float>();
+        public void Ask(string name) => ready.TryAdd(name, Time.realtimeSinceStartup + Seconds);
+        public bool Has(string name) => ready.TryGetValue(name, out var at) && Time.realtimeSinceStartup >= at;
+        public bool Use(string name) => Has(name) && ready.Remove(name);
+        public void Clear() => ready.Clear();
+    }
+}
+
 namespace UnityEngine.Advertisements
 {
     public enum ShowResult { Failed, Skipped, Finished }
@@ -18,7 +33,7 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        static readonly Dictionary<string, float> loaded = new Dictionary<string, float>();
+        static readonly Downloads loaded = new Downloads();
         public static bool isSupported => Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
         public static bool isInitialized { get; private set; }
         public static bool testMode { get; private set; }
@@ -31,14 +46,13 @@ namespace UnityEngine.Advertisements
             Load("video");
             Load("rewardedVideo");
         }
-        public static void Load(string placementId) { if (isInitialized) loaded.TryAdd(placementId, Time.realtimeSinceStartup + ChartboostSDK.Chartboost.CacheSeconds); }
+        public static void Load(string placementId) { if (isInitialized) loaded.Ask(placementId); }
         public static bool IsReady() => IsReady("video");
-        public static bool IsReady(string placementId) => loaded.TryGetValue(placementId, out var ready) && Time.realtimeSinceStartup >= ready;
+        public static bool IsReady(string placementId) => loaded.Has(placementId);
         public static void Show() => Show("video", null);
         public static void Show(string placementId, ShowOptions options)
         {
-            if (!IsReady(placementId)) { options?.resultCallback?.Invoke(ShowResult.Failed); return; }
-            loaded.Remove(placementId);
+            if (!loaded.Use(placementId)) { options?.resultCallback?.Invoke(ShowResult.Failed); return; }
             Load(placementId);
             Console.WriteLine("[Unity Ads] " + placementId + (testMode ? " (test mode)" : ""));
             options?.resultCallback?.Invoke(ShowResult.Finished);
@@ -72,29 +86,24 @@ namespace ChartboostSDK
         public override string ToString() => name;
     }
 
-    /// <summary>A cache request is ready CacheSeconds (real time) after it is made, as a download is.</summary>
+    /// <summary>A cache request is ready two seconds (real time) after it is made, as a download is.</summary>
     public static class Chartboost
     {
-        public const float CacheSeconds = 2;
-        static readonly Dictionary<string, float> interstitials = new Dictionary<string, float>(), videos = new Dictionary<string, float>();
+        static readonly Downloads interstitials = new Downloads(), videos = new Downloads();
         public static event Action<CBLocation, int> didCompleteRewardedVideo;
         static Chartboost() => Engine.resets.Add(() => { interstitials.Clear(); videos.Clear(); didCompleteRewardedVideo = null; });
 
-        static void Cache(Dictionary<string, float> ads, CBLocation location) => ads.TryAdd(location.name, Time.realtimeSinceStartup + CacheSeconds);
-        static bool Has(Dictionary<string, float> ads, CBLocation location) => ads.TryGetValue(location.name, out var ready) && Time.realtimeSinceStartup >= ready;
-        static bool Use(Dictionary<string, float> ads, CBLocation location) => Has(ads, location) && ads.Remove(location.name);
-
-        public static void cacheInterstitial(CBLocation location) => Cache(interstitials, location);
-        public static bool hasInterstitial(CBLocation location) => Has(interstitials, location);
+        public static void cacheInterstitial(CBLocation location) => interstitials.Ask(location.name);
+        public static bool hasInterstitial(CBLocation location) => interstitials.Has(location.name);
         public static void showInterstitial(CBLocation location)
         {
-            if (Use(interstitials, location)) Console.WriteLine("[Chartboost] interstitial " + location);
+            if (interstitials.Use(location.name)) Console.WriteLine("[Chartboost] interstitial " + location);
         }
-        public static void cacheRewardedVideo(CBLocation location) => Cache(videos, location);
-        public static bool hasRewardedVideo(CBLocation location) => Has(videos, location);
+        public static void cacheRewardedVideo(CBLocation location) => videos.Ask(location.name);
+        public static bool hasRewardedVideo(CBLocation location) => videos.Has(location.name);
         public static void showRewardedVideo(CBLocation location)
         {
-            if (!Use(videos, location)) return;
+            if (!videos.Use(location.name)) return;
             Console.WriteLine("[Chartboost] rewarded video " + location);
             didCompleteRewardedVideo?.Invoke(location, 0);
         }
@@ -108,7 +117,7 @@ namespace AudienceNetwork
         public readonly string placementId;
         float ready = float.MaxValue;
         public InterstitialAd(string placementId) { this.placementId = placementId; }
-        public void LoadAd() => ready = Time.realtimeSinceStartup + ChartboostSDK.Chartboost.CacheSeconds;
+        public void LoadAd() => ready = Time.realtimeSinceStartup + Downloads.Seconds;
         public bool IsValid() => Time.realtimeSinceStartup >= ready;
         public bool Show()
         {
