@@ -1,8 +1,8 @@
 // Scene 2, "level": InGameGUI with GameManager and store on the ingamegui object, the Player with
 // the gun, the environment with its start, route and firing positions, the enemies and vehicles as
-// prefabs, barrels, a wooden crate, and what the level number brings (a building, a tank, a
-// paratrooper and a boat whose last waypoint loses the level, or a tower soldier), as a level
-// scene file would hold them.
+// prefabs (a heli whose last waypoint, after its alert, loses the level), barrels, a wooden crate,
+// and what the level number brings (a building, a tank, a paratrooper and a boat, or a tower
+// soldier), as a level scene file would hold them.
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;
@@ -133,10 +133,10 @@ namespace Host
             Route(env.transform, "heli_spawn_pos", 30, 150);
             var heli_route = Obj("heli_wandering_pos", env.transform, "heli_wandering_pos");
             for (int i = 0; i < 3; i++)
-                Obj("heli_point_" + i, heli_route.transform, x: (i - 1) * 40, y: 30, z: 100 - 10 * i).Add<speed_giver>(s => { s.speed = 12; s.can_alert = i == 2; });
+                Obj("heli_point_" + i, heli_route.transform, x: (i - 1) * 40, y: 30, z: 100 - 10 * i).Add<speed_giver>(s => { s.speed = 12; s.can_alert = i == 1; s.can_fail_level = i == 2; });
             var boat_route = Obj("boat_wandering_pos", env.transform, "boat_wandering_pos");
             for (int i = 0; i < 4; i++)
-                Obj("boat_point_" + i, boat_route.transform, x: 40 + i % 2 * 30, z: 100 + i / 2 * 30).Add<speed_giver>(s => { s.speed = 8; s.interjection_point = i == 3; s.can_alert = i == 1; s.can_fail_level = i == 3; });
+                Obj("boat_point_" + i, boat_route.transform, x: 40 + i % 2 * 30, z: 100 + i / 2 * 30).Add<speed_giver>(s => { s.speed = 8; s.interjection_point = i == 3; s.can_alert = i == 1; });
             return start;
         }
 

@@ -202,29 +202,31 @@ public class CombatTests
     }
 
     [Fact]
-    public void HeliRouteGoesAtItsWaypointsSpeedAndAlertsTheSoldiersWhereItSays()
+    public void HeliRouteGoesAtItsWaypointsSpeedAlertsTheSoldiersAndLosesTheLevelAtTheNext()
     {
         ToLevel(5);
         var heli = Find("heli(Clone)").transform;
         var from = heli.position;
+        var health = Get<Image>("health_bar");
         Do("wait 0.02");
         Assert.Equal(12 / 60f, Vector3.Distance(from, heli.position), 3); // a frame at 12 a second
         Assert.DoesNotContain(Soldiers, Attacking);
         for (int i = 0; i < 30 && !Soldiers.Any(Attacking); i++) Do("wait 1");
         Assert.All(Soldiers, s => Assert.True(Attacking(s)));
+        Assert.False(Shows("level_fail_panel"));
+        for (int i = 0; i < 10 && !Shows("level_fail_panel"); i++) Do("wait 1");
+        Assert.True(Shows("level_fail_panel"));
+        Assert.InRange(Vector3.Distance(heli.position, Find("heli_point_2").transform.position), 0, 5);
+        Assert.True(health.fillAmount > 0);
     }
 
     [Fact]
-    public void BoatReachingAFailingWaypointLosesTheLevel()
+    public void BoatRouteLosesNoLevel()
     {
         ToLevel(13);
-        var health = Get<Image>("health_bar");
-        Do("wait 12");
-        Assert.False(Shows("level_fail_panel")); // past the earlier waypoints
-        Do("wait 4");
-        Assert.True(Shows("level_fail_panel"));
-        Assert.InRange(Vector3.Distance(Find("boat").transform.position, Find("boat_point_3").transform.position), 0, 5);
-        Assert.True(health.fillAmount > 0);
+        Do("wait 21");
+        Assert.True(Shows("ingame_panel"));
+        Assert.False(Shows("level_fail_panel"));
     }
 
     [Fact]
