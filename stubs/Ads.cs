@@ -13,7 +13,7 @@ namespace UnityEngine
     /// download is, and is used up when shown.</summary>
     class Downloads
     {
-        public const float Seconds = 2;
+        const float Seconds = 2;
         readonly Dictionary<string, float> ready = new Dictionary<string, float>();
         public void Ask(string name) => ready.TryAdd(name, Time.realtimeSinceStartup + Seconds);
         public bool Has(string name) => ready.TryGetValue(name, out var at) && Time.realtimeSinceStartup >= at;
@@ -115,14 +115,13 @@ namespace AudienceNetwork
     public class InterstitialAd
     {
         public readonly string placementId;
-        float ready = float.MaxValue;
+        readonly Downloads loaded = new Downloads();
         public InterstitialAd(string placementId) { this.placementId = placementId; }
-        public void LoadAd() => ready = Time.realtimeSinceStartup + Downloads.Seconds;
-        public bool IsValid() => Time.realtimeSinceStartup >= ready;
+        public void LoadAd() => loaded.Ask(placementId);
+        public bool IsValid() => loaded.Has(placementId);
         public bool Show()
         {
-            if (!IsValid()) return false;
-            ready = float.MaxValue;
+            if (!loaded.Use(placementId)) return false;
             Console.WriteLine("[Audience Network] interstitial " + placementId);
             return true;
         }
