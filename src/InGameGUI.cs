@@ -746,7 +746,7 @@ public class InGameGUI : MonoBehaviour
         money = money + 125;
         PlayerPrefs.SetInt("total_coins", money);
         some_coins_panel.SetActive(true);
-        total_coins += total_coins;
+        total_coins += 125;
     }
 
     public void share_add_coins()

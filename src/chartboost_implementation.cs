@@ -121,7 +121,7 @@ public class chartboost_implementation : MonoBehaviour {
         if (Chartboost.hasInterstitial(CBLocation.Startup))
         {
             Chartboost.showInterstitial(CBLocation.Startup);
-            request_CB_ins();
+            request_CB_home();
         }
         else {
             request_CB_home();

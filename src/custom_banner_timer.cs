@@ -50,6 +50,7 @@ public class custom_banner_timer : MonoBehaviour {
 	}
 	public void on_btn_banner()
 	{
+		StopAllCoroutines ();
 		StartCoroutine (display_strings ());
 	}
 	public void close_btn_banner()

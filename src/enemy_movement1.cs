@@ -231,7 +231,7 @@ public class enemy_movement1 : MonoBehaviour {
 			counter_firing_mode = 0;
 
 
-			if (Vector3.Distance (this.transform.position, target_point_firing) <= 1 && !crouching) {
+			if (target_transform_for_firing != null && Vector3.Distance (this.transform.position, target_point_firing) <= 1 && !crouching) {
 
 				navmesh.ResetPath ();
 				navmesh.Stop ();
@@ -410,6 +410,10 @@ public class enemy_movement1 : MonoBehaviour {
 
 			pillar_bool = false;
 
+			one_time = false;
+
+			pillar_check = false;
+
 
 
 
@@ -528,7 +532,7 @@ public class enemy_movement1 : MonoBehaviour {
 		
 		if (navmesh != null) {
 
-			if (navmesh.hasPath) {
+			if (navmesh.hasPath || en_dam.is_dead) {
 
 				navmesh.Stop ();
 				navmesh.ResetPath ();

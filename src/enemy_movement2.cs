@@ -256,8 +256,8 @@ public class enemy_movement2 : MonoBehaviour {
 	//																G.E
 	public void stop_movement ()
 	{
+		golden_bullet_start = is_normal_moving;
 		is_normal_moving = false;
-		golden_bullet_start = true;
 	}
 
 	public void start_movement ()

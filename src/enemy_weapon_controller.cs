@@ -123,7 +123,7 @@ public class enemy_weapon_controller : MonoBehaviour
 
 				enemy_bullet_mover things = clone.GetComponent<enemy_bullet_mover>();
 
-				things.target = new Vector3 (player_pos.x + Random.Range (0, 1),player_pos.y + Random.Range (0, 1), player_pos.z);
+				things.target = new Vector3 (player_pos.x + Random.Range (0, 1f),player_pos.y + Random.Range (0, 1f), player_pos.z);
 			}
 
 
@@ -171,7 +171,7 @@ public class enemy_weapon_controller : MonoBehaviour
 
 						enemy_rocket_mover things = clone_rocket.GetComponent<enemy_rocket_mover>();
 
-						things.target = new Vector3 (player_pos.x + Random.Range (0, 1),player_pos.y + Random.Range (0, 1), player_pos.z);
+						things.target = new Vector3 (player_pos.x + Random.Range (0, 1f),player_pos.y + Random.Range (0, 1f), player_pos.z);
 
 
 						clone_rocket.transform.LookAt (things.target);

@@ -50,7 +50,7 @@ public class heli_controller : MonoBehaviour {
 	}
 
 
-	public void damage_is(int damage_amount){
+	public void damage_is(float damage_amount){
 	
 		if (is_destroyed) {
 
@@ -61,7 +61,7 @@ public class heli_controller : MonoBehaviour {
 			
 
 
-		total_health -= damage_amount;
+		total_health -= (int)damage_amount;
 
 		if (total_health < 0 && !is_destroyed) {
 

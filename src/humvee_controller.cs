@@ -150,7 +150,7 @@ public class humvee_controller : MonoBehaviour {
 
 	}
 
-	public void damage_is(int damage_amount){
+	public void damage_is(float damage_amount){
 
 
 		if (is_destroyed) {
@@ -161,9 +161,9 @@ public class humvee_controller : MonoBehaviour {
 
 
 
-		total_health -= damage_amount;
+		total_health -= (int)damage_amount;
 
-		if (total_health < 0 && !is_destroyed) {
+		if (total_health <= 0 && !is_destroyed) {
 
 			is_destroyed = true;
 

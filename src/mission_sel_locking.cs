@@ -27,8 +27,8 @@ public class mission_sel_locking : MonoBehaviour {
 				mission_unlocked [i].SetActive (false);
 				mission_locked [i].SetActive (true);
 			}
-			Camera.main.SendMessage ("Click");
 		}
+		Camera.main.SendMessage ("Click");
 
 
 	}

@@ -82,9 +82,9 @@ public class on_barrel_explode : MonoBehaviour {
 
 				Instantiate (destroy_prefabs, this.transform.position, this.transform.rotation);
 
-				StartCoroutine (check_and_strike ());
-
 			}
+
+			StartCoroutine (check_and_strike ());
 		} else if (!is_building) {
 
 			foreach (GameObject destroy_prefabs in destroy_prefab) {
@@ -93,9 +93,9 @@ public class on_barrel_explode : MonoBehaviour {
 
 				Instantiate (destroy_prefabs, this.transform.position,  Quaternion.Euler(-90,0,0));
 
-				StartCoroutine (check_and_strike ());
-
 			}
+
+			StartCoroutine (check_and_strike ());
 
 		}
 
@@ -122,9 +122,9 @@ public class on_barrel_explode : MonoBehaviour {
 
 				Instantiate (destroy_prefabs, this.transform.position, this.transform.rotation);
 
-				StartCoroutine (check_and_strike ());
-
 			}
+
+			StartCoroutine (check_and_strike ());
 		} else if (is_building == false) {
 
 			foreach (GameObject destroy_prefabs in destroy_prefab) {
@@ -133,9 +133,9 @@ public class on_barrel_explode : MonoBehaviour {
 
 				Instantiate (destroy_prefabs, this.transform.position,  Quaternion.Euler(-90,0,0));
 
-				StartCoroutine (check_and_strike ());
-
 			}
+
+			StartCoroutine (check_and_strike ());
 
 		}
 
@@ -257,7 +257,7 @@ public class on_barrel_explode : MonoBehaviour {
 	}
 
 
-	public void damage_is(int damage){
+	public void damage_is(float damage){
 
 		overall_damage += damage;
 

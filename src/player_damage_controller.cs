@@ -50,7 +50,7 @@ public class player_damage_controller : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(Time.timeScale < 0.1f && damage_shower_texture.color.a > 0)
+		if(Time.timeScale < 0.1f && damage_shower_texture != null && damage_shower_texture.color.a > 0)
 		{
 			damage_shower_texture.color = new Color(r, g, b, 0);
 		}
@@ -65,7 +65,7 @@ public class player_damage_controller : MonoBehaviour {
 	{
 		if(current_damage >= 12)
 		{
-			StopCoroutine(healed());
+			StopCoroutine("healed");
 			can_damage = true;
 
 			if(damage_shower_texture != null)
@@ -85,7 +85,8 @@ public class player_damage_controller : MonoBehaviour {
 			{
 				is_player_dead = true;
 
-				damage_shower_texture.enabled = false;
+				if(damage_shower_texture != null)
+					damage_shower_texture.enabled = false;
 
 				if(GameObject.FindGameObjectWithTag("ingamegui") != null)
 				{
@@ -102,7 +103,7 @@ public class player_damage_controller : MonoBehaviour {
 
 			show_damage();
 
-			StartCoroutine(healed());
+			StartCoroutine("healed");
 		}
 	}
 

@@ -55,18 +55,18 @@ int counter_attack_pos;
 	public void get_random_position(enemy_movement1 move_script , int recieve)
 	{
 
+		if(recieve != -1)
+		{
+			
+			pos_free_lock_wand[recieve] = false;
+			
+		}
 		counter_wand = Random.Range(0 , wandering_pos.Length);
 
 		while( pos_free_lock_wand[counter_wand] == true)
 		{
 
 			counter_wand = Random.Range(0 , wandering_pos.Length);
-		}
-		if(recieve != -1)
-		{
-			
-			pos_free_lock_wand[recieve] = false;
-			
 		}
 		pos_free_lock_wand[counter_wand] = true;
 		move_script.set_next_firing_pos(wandering_pos[counter_wand],counter_wand);
@@ -75,18 +75,19 @@ int counter_attack_pos;
 
 	public void get_random_pos_2(enemy_movement2 move_script , int recieve)
 	{
-		counter_wand = Random.Range(0 , wandering_pos.Length);
-		
-		while( attacking_free_poses[counter_attack_pos] == true)
-		{
-			counter_attack_pos = Random.Range(0 , attacking_positions.Length);
-		}
 		if(recieve != -1)
 		{
 			
 			pos_free_lock_wand[recieve] = false;
 			
 		}
+		counter_wand = Random.Range(0 , wandering_pos.Length);
+		
+		while( pos_free_lock_wand[counter_wand] == true)
+		{
+			counter_wand = Random.Range(0 , wandering_pos.Length);
+		}
+		pos_free_lock_wand[counter_wand] = true;
 		move_script.next_pos_is(wandering_pos[counter_wand],counter_wand);
 
 	}
@@ -95,6 +96,7 @@ int counter_attack_pos;
 	{
 	
 	
+		counter = 0;
 		counter_attack_pos = Random.Range(0 , attacking_positions.Length);
 		counter ++;
 		while( attacking_free_poses[counter_attack_pos] == true && counter <= 4)
@@ -160,11 +162,11 @@ public IEnumerator give_position(enemy_attacking_1 attack_script , int recieve)
 
 public void release_wand_pos(int no)
 	{
-	if(no >= attacking_free_poses.Length || no < 0)
+	if(no >= pos_free_lock_wand.Length || no < 0)
 	{
 		return;
 	}
-		attacking_free_poses[no] = false;
+		pos_free_lock_wand[no] = false;
 	}
 	public void release_attacking_pos(int no)
 	{

@@ -54,6 +54,7 @@ public class radial_slider_zoom : MonoBehaviour
 					else if ( touch_start == true && touch.phase == TouchPhase.Began && slider_finger_id == -1)
 					{
 						slider_finger_id = touch.fingerId;
+						start_pos_val = touch.position.y;
 						player_obj.SendMessage ("do_not_move", slider_finger_id);
 					}
 

@@ -256,7 +256,7 @@ public class remote_more_games_global : MonoBehaviour
 			// WWW starts the request as soon as it is constructed, and the coroutine only waits
 			// for it.
 			WWW www = new WWW ( serverUrl );
-			StartCoroutine (WaitForRequest (www));
+			StartCoroutine ("WaitForRequest", www);
 		}
 		
 		IEnumerator WaitForRequest (WWW www)

@@ -9,7 +9,7 @@ namespace DestroyIt
     {
         public float hitPoints = 1;
         public GameObject destroyedForm;
-        public void ApplyDamage(int amount)
+        public void ApplyDamage(float amount)
         {
             hitPoints -= amount;
             if (hitPoints > 0) return;

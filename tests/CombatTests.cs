@@ -1,6 +1,8 @@
 // Combat, played from the program's start in the level the host builds: the player's gun, soldiers
 // on foot and the other soldiers, vehicles, explosions and the kill effect.
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -73,6 +75,14 @@ public class CombatTests
         Do("drag zoom_slider 0 -200");
         Assert.Equal(5, player.eulerAngles.y, 3);
         Assert.Equal(24, Camera.main.fieldOfView, 3); // 60 at half the way to game_data's 4x zoom
+        // a second drag on the slider, lower down: from 200 to 150 is a quarter of its own start
+        Get<radial_slider_zoom>("zoom_slider").OnPointerDown(new UnityEngine.EventSystems.PointerEventData());
+        foreach (var (y, phase) in new[] { (200, TouchPhase.Began), (150, TouchPhase.Moved), (150, TouchPhase.Ended) })
+        {
+            Input.SetTouch(0, new Vector2(Screen.width / 2f, y), phase);
+            Do("wait 0.0167");
+        }
+        Assert.Equal(60 / 1.75f, Camera.main.fieldOfView, 3);
     }
 
     [Fact]
@@ -113,6 +123,43 @@ public class CombatTests
         int lines = Debug.Lines.Count;
         Do("wait 15");
         Assert.Contains(Debug.Lines.Skip(lines), l => l.StartsWith("print for fire"));
+    }
+
+    [Fact]
+    public void BuildingSoldierFiresFromEachPillarItRunsTo()
+    {
+        ToLevel(11);
+        var covers = Get<dest_positions>("dest_pos").dest_pos;
+        foreach (var cover in covers) { var t = cover.GetComponent<target_properties>(); t.is_blocker = false; t.is_pillar = true; }
+        Random.InitState(1);
+        Do("wait 1.5", "aim barrel_1", "hold fire_button 0.1");
+        var soldier = Find("building_soldier(Clone)");
+        var anim = soldier.GetComponentInChildren<Animator>();
+        var firedAt = new HashSet<Transform>();
+        for (int i = 0; i < 60 * 25; i++)
+        {
+            Do("wait 0.0167");
+            if (anim.GetCurrentAnimatorStateInfo(0).IsTag("firing_stand_tag"))
+                firedAt.UnionWith(covers.Where(c => Vector3.Distance(c.position, soldier.transform.position) < 3));
+        }
+        Assert.True(firedAt.Count >= 2);
+    }
+
+    [Fact]
+    public void WanderingPositionsAreHandedOutLockedAndFreedByIndex()
+    {
+        ToLevel(11);
+        Do("wait 2.5");
+        var distributor = Get<position_distributor>("dest_wand");
+        var locked = distributor.pos_free_lock_wand;
+        for (int i = 0; i < locked.Length; i++) locked[i] = true;
+        // every position taken, the asking soldier's own among them
+        Assert.True(Task.Run(() => distributor.get_random_position(Get<enemy_movement1>("building_soldier(Clone)"), 5)).Wait(2000));
+        Assert.All(locked, Assert.True);
+        distributor.release_wand_pos(5);
+        Assert.False(locked[5]);
+        distributor.get_random_pos_2(Get<enemy_movement2>("soldier(Clone)"), -1);
+        Assert.All(locked, Assert.True);
     }
 
     [Theory]
@@ -175,12 +222,12 @@ public class CombatTests
     [Theory]
     [InlineData(9, 5)]  // odd level: bullets
     [InlineData(6, 20)] // even level: rockets
-    public void HumveeStopsNearFiresAndFallsPast100Damage(int level, int damage)
+    public void HumveeStopsNearFiresAndFallsAt100Damage(int level, int damage)
     {
         ToLevel(level);
         for (int i = 0; i < 40 && PlayerHealth == "100"; i++) Do("wait 0.5");
         Assert.Equal((100 - damage).ToString(), PlayerHealth);
-        Do("aim humvee(Clone)", "hold fire_button 0.1", "wait 0.2", "hold fire_button 0.1", "wait 0.2");
+        Do("aim humvee(Clone)", "hold fire_button 0.1", "wait 0.2");
         Assert.True(Shows("humvee(Clone)"));
         Do("hold fire_button 0.1", "wait 0.2");
         Assert.False(Shows("humvee(Clone)"));

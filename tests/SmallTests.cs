@@ -51,6 +51,10 @@ public class SmallTests
         Do("wait 1");
         Assert.Equal(30, logo.localEulerAngles.z - z, 0);
         Assert.Equal(0, logo.localEulerAngles.x);
+        logo.rotation = Quaternion.identity;
+        logo.GetComponent<rotate>().rotate_along = "y";
+        Do("wait 0.5");
+        Assert.Equal(15, logo.localEulerAngles.y, 0);
         logo.GetComponent<rotate>().rotate_along = "w";
         Frame();
         Assert.Contains("please! check your cordinate for rotating for logo", Debug.Lines);

@@ -106,22 +106,21 @@ namespace UnityEngine
         static object Invoke(Behaviour b, MethodInfo m, object arg)
         {
             var ps = m.GetParameters();
+            if (ps.Length == 1 && arg != null && !ps[0].ParameterType.IsInstanceOfType(arg))
+            {
+                // As in Unity, a value of another type than the parameter's (a float for an int) fails the call.
+                Debug.LogError("Failed to call " + m.Name + " of " + b.GetType().Name + " with a " + arg.GetType().Name + " for its " + ps[0].ParameterType.Name);
+                return null;
+            }
             try
             {
-                return m.Invoke(b, ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) });
+                return m.Invoke(b, ps.Length == 0 ? null : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) });
             }
             catch (TargetInvocationException e)
             {
                 Debug.LogException(e.InnerException);
                 return null;
             }
-        }
-
-        static object Convert(object value, Type type)
-        {
-            if (value == null) return type.IsValueType ? Activator.CreateInstance(type) : null;
-            if (type.IsInstanceOfType(value)) return value;
-            return System.Convert.ChangeType(value, type);
         }
 
         /// <summary>SendMessage: calls the method on this script and starts it when it is a coroutine.</summary>
