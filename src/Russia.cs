@@ -6,7 +6,7 @@ public class Russia : Singleton<Russia>
 	public static Russia Instance
 	{
 		set{ Singleton<Russia>.mInstance = value;}
-		get{ return (Russia)Singleton<Russia>.mInstance;}
+		get{ return Singleton<Russia>.mInstance;}
 	}
 	//passing words to specific game object
 	public void what_is_translataion(int temp,GameObject reciever){

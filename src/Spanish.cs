@@ -6,7 +6,7 @@ public class Spanish : Singleton<Spanish>
 	public static Spanish Instance
 	{
 		set{ Singleton<Spanish>.mInstance = value;}
-		get{ return (Spanish)Singleton<Spanish>.mInstance;}
+		get{ return Singleton<Spanish>.mInstance;}
 	}
 	//passing words to specific game object
 	public void what_is_translataion(int temp,GameObject reciever){

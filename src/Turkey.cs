@@ -6,7 +6,7 @@ public class Turkey : Singleton<Turkey>
 	public static Turkey Instance
 	{
 		set{ Singleton<Turkey>.mInstance = value;}
-		get{ return (Turkey)Singleton<Turkey>.mInstance;}
+		get{ return Singleton<Turkey>.mInstance;}
 	}
 	//passing words to specific game object
 	public void what_is_translataion(int temp,GameObject reciever){

@@ -6,7 +6,7 @@ public class Vietniem : Singleton<Vietniem>
 	public static Vietniem Instance
 	{
 		set{ Singleton<Vietniem>.mInstance = value;}
-		get{ return (Vietniem)Singleton<Vietniem>.mInstance;}
+		get{ return Singleton<Vietniem>.mInstance;}
 	}
 	//passing words to specific game object
 	public void what_is_translataion(int temp,GameObject reciever){
