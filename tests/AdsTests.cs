@@ -1,4 +1,4 @@
-// Issue 8: ads, banners, purchases and rewards, share and rate, played from the program's start.
+// Ads, banners, purchases and rewards, share and rate, played from the program's start.
 using System.Linq;
 using Billing;
 using UnityEngine;
