@@ -12,7 +12,7 @@ public class InGameGUI : MonoBehaviour
     bool game_status;
 
     int soldier_killed;
-    int infantry_units_killed;
+    int humvee_destroyed;
     int heli_destroyed;
 
     int total_coins;
@@ -75,7 +75,7 @@ public class InGameGUI : MonoBehaviour
     {
         Mode = 0; //Game inprogress
         player_health = 100; //Equal to 100 percent
-        health_img.fillAmount = (float)player_health;
+        health_img.fillAmount = player_health;
 
         player = GameObject.FindGameObjectWithTag("Player");
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
@@ -130,8 +130,7 @@ public class InGameGUI : MonoBehaviour
 
         update_soldier_killed();
 
-        int dummy = 0;
-        health_changes(dummy);
+        health_changes(0);
     }
 
     void Update()
@@ -421,14 +420,14 @@ public class InGameGUI : MonoBehaviour
     {
         soldier_killed = GameManager.soldier_killed;
 
-        infantry_units_killed = GameManager.humvee_destroyed;
+        humvee_destroyed = GameManager.humvee_destroyed;
         heli_destroyed = GameManager.heli_destroyed;
 
         float rand = Random.Range(3, 6);
-        int head_shot_coins = Gun.head_shot_count;
-        int total_head_shots_count = (Gun.head_shot_count * 5);
+        int head_shot_count = Gun.head_shot_count;
+        int head_shot_coins = Gun.head_shot_count * 5;
 
-        total_coins = (int)(soldier_killed * rand) + (int)(infantry_units_killed * 5) + (int)(heli_destroyed * 10);
+        total_coins = (int)(soldier_killed * rand) + humvee_destroyed * 5 + heli_destroyed * 10;
 
         if (game_status)
         {
@@ -450,11 +449,11 @@ public class InGameGUI : MonoBehaviour
                 PlayerPrefs.SetInt("levels_unlocked", level_success);
             }
 
-            int actual_amore_coins = PlayerPrefs.GetInt("total_coins");
-            total_coins += total_head_shots_count;
+            int stored_coins = PlayerPrefs.GetInt("total_coins");
+            total_coins += head_shot_coins;
 
-            actual_amore_coins = actual_amore_coins + total_coins;
-            PlayerPrefs.SetInt("total_coins", actual_amore_coins);
+            stored_coins = stored_coins + total_coins;
+            PlayerPrefs.SetInt("total_coins", stored_coins);
 
             Camera.main.SendMessage("play_mission_accomplish_sound", SendMessageOptions.DontRequireReceiver);
 
@@ -462,7 +461,7 @@ public class InGameGUI : MonoBehaviour
             pause_panel.SetActive(false);
             level_success_panel.SetActive(true);
             game_end_total_coins.text = total_coins.ToString();
-            game_end_headshot_count.text = head_shot_coins.ToString();
+            game_end_headshot_count.text = head_shot_count.ToString();
 
         }
         else
@@ -705,12 +704,8 @@ public class InGameGUI : MonoBehaviour
 
     public void check_is_heyzap_avail()
     {
-        int intger = GameManager.level_no;
-
-        bool check_status = intger % 3 == 0 && PlayerPrefs.GetInt("rate_us_pressed", 0) == 0;
-
         //If Rate Us Panel Should Be Shown
-        if (check_status)
+        if (GameManager.level_no % 3 == 0 && PlayerPrefs.GetInt("rate_us_pressed", 0) == 0)
         {
             //If Rate us panel has not been shown before
             should_show_rate_us = true;
