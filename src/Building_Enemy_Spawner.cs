@@ -23,7 +23,7 @@ public class Building_Enemy_Spawner : MonoBehaviour {
 	public void Spwan_Enemy () {
                     if (can_Spawn)
                     {
-                        GameObject enemy = (GameObject)Instantiate(enemy_Prefab, enemy_Spawning_Position.transform.position, Quaternion.identity);
+                        GameObject enemy = Instantiate(enemy_Prefab, enemy_Spawning_Position.transform.position, Quaternion.identity);
                         // The enemy gets this building's GameObject through its my_Spawner
                         // message. can_Spawn then stays false, so later calls spawn nothing.
                         enemy.SendMessage("my_Spawner", this.gameObject);

@@ -119,11 +119,11 @@ public class enemy_weapon_controller : MonoBehaviour
 			if (Time.time > next_fire_time + fire_rate) {
 				next_fire_time = Time.time;
 
-				GameObject clone = Instantiate (bullet_prefab, bullet_pos.position, Quaternion.identity) as GameObject;
+				GameObject clone = Instantiate (bullet_prefab, bullet_pos.position, Quaternion.identity);
 
-				enemy_bullet_mover things = clone.GetComponent<enemy_bullet_mover>();
+				enemy_bullet_mover mover = clone.GetComponent<enemy_bullet_mover>();
 
-				things.target = new Vector3 (player_pos.x + Random.Range (0, 1f),player_pos.y + Random.Range (0, 1f), player_pos.z);
+				mover.target = new Vector3 (player_pos.x + Random.Range (0, 1f),player_pos.y + Random.Range (0, 1f), player_pos.z);
 			}
 
 
@@ -135,11 +135,11 @@ public class enemy_weapon_controller : MonoBehaviour
 				if (Time.time > next_fire_time + fire_rate) {
 					next_fire_time = Time.time;
 
-					GameObject clone = Instantiate (bullet_prefab, bullet_pos.position, Quaternion.identity) as GameObject;
+					GameObject clone = Instantiate (bullet_prefab, bullet_pos.position, Quaternion.identity);
 
-					enemy_bullet_mover things = clone.GetComponent<enemy_bullet_mover>();
+					enemy_bullet_mover mover = clone.GetComponent<enemy_bullet_mover>();
 
-					things.target = new Vector3(player.position.x,player.position.y,player.position.z);
+					mover.target = new Vector3(player.position.x,player.position.y,player.position.z);
 
 					number_of_fire++;
 
@@ -167,14 +167,14 @@ public class enemy_weapon_controller : MonoBehaviour
 					if (Time.time > next_fire_time + fire_rate) {
 						next_fire_time = Time.time;
 
-						GameObject clone_rocket = Instantiate (rocket_prefab, bullet_pos.position, Quaternion.identity) as GameObject;
+						GameObject clone_rocket = Instantiate (rocket_prefab, bullet_pos.position, Quaternion.identity);
 
-						enemy_rocket_mover things = clone_rocket.GetComponent<enemy_rocket_mover>();
+						enemy_rocket_mover rocket_mover = clone_rocket.GetComponent<enemy_rocket_mover>();
 
-						things.target = new Vector3 (player_pos.x + Random.Range (0, 1f),player_pos.y + Random.Range (0, 1f), player_pos.z);
+						rocket_mover.target = new Vector3 (player_pos.x + Random.Range (0, 1f),player_pos.y + Random.Range (0, 1f), player_pos.z);
 
 
-						clone_rocket.transform.LookAt (things.target);
+						clone_rocket.transform.LookAt (rocket_mover.target);
 
 
 
