@@ -145,8 +145,7 @@ public class remote_more_games : MonoBehaviour
 				// The int overload excludes the upper bound, so the draw is 1, 2 or 3; a draw of 2
 				// gives account_string followed by 2.html.
 				int random_server = Random.Range (1, 4);
-				string ads_server_url = account_string + random_server.ToString () + ".html";
-				serverUrl = ads_server_url;
+				serverUrl = account_string + random_server.ToString () + ".html";
 
 				if (once_in_life == true)
 				{

@@ -283,8 +283,7 @@ public class remote_more_games_global : MonoBehaviour
 				// The int overload of Random.Range excludes 4, so the page is 1, 2 or 3; prefix P
 				// with a draw of 3 gives P3.html.
 				int random_server = Random.Range (1, 4);
-				string ads_server_url = account_string + random_server.ToString () + ".html";
-				serverUrl = ads_server_url;
+				serverUrl = account_string + random_server.ToString () + ".html";
 				StopCoroutine ("WaitForRequest");
 				MoreApps ();
 				
