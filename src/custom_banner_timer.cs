@@ -19,7 +19,7 @@ public class custom_banner_timer : MonoBehaviour {
 		this.tag = "custom_banner_timer";
 	}
 
-	IEnumerator display_strings()
+	IEnumerator display_banners()
 	{
 		yield return new WaitForSecondsRealtime (3.0f);
 		if (counter >= banners.Length) {
@@ -30,7 +30,7 @@ public class custom_banner_timer : MonoBehaviour {
 		banners [counter].SetActive (true);
 
 		counter++;
-		StartCoroutine (display_strings ());
+		StartCoroutine (display_banners ());
 	}
 
 	public void disable_all() {
@@ -51,7 +51,7 @@ public class custom_banner_timer : MonoBehaviour {
 	public void on_btn_banner()
 	{
 		StopAllCoroutines ();
-		StartCoroutine (display_strings ());
+		StartCoroutine (display_banners ());
 	}
 	public void close_btn_banner()
 	{

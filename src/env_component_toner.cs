@@ -9,9 +9,9 @@ public class env_component_toner : MonoBehaviour {
 
 	void Start () 
 	{
-		MeshRenderer[] _temp = FindObjectsOfType (typeof(MeshRenderer)) as MeshRenderer[];
+		MeshRenderer[] renderers = FindObjectsOfType (typeof(MeshRenderer)) as MeshRenderer[];
 
-		foreach (var item in _temp) 
+		foreach (var item in renderers) 
 		{
 			item.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 			item.receiveShadows = false;
@@ -22,8 +22,8 @@ public class env_component_toner : MonoBehaviour {
 
 		}
 
-		MeshCollider[] _temp_collider = FindObjectsOfType (typeof(MeshCollider)) as MeshCollider[];
-		foreach (var item in _temp_collider) 
+		MeshCollider[] colliders = FindObjectsOfType (typeof(MeshCollider)) as MeshCollider[];
+		foreach (var item in colliders) 
 		{
 			Destroy (item);
 		}

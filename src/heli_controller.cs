@@ -70,10 +70,10 @@ public class heli_controller : MonoBehaviour {
 
 			GameManager.heli_destroyed++;
 
-			foreach (GameObject enemy_script in enemy_in_tower) {
+			foreach (GameObject enemy in enemy_in_tower) {
 
-				if (enemy_script != null) {
-					enemy_script.SendMessage ("damage_is", damage_amount);
+				if (enemy != null) {
+					enemy.SendMessage ("damage_is", damage_amount);
 
 				}
 			}

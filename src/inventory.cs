@@ -20,8 +20,7 @@ public class inventory : MonoBehaviour {
 	
 
 	void Awake (){
-		string temp = weapon_number.ToString();
-		weapon_name = "weapon_"+temp+"_"+inventory_name ;
+		weapon_name = "weapon_"+weapon_number.ToString()+"_"+inventory_name ;
 
 		set_player_prefs();
 	}
@@ -38,30 +37,30 @@ public class inventory : MonoBehaviour {
 		}
 	}
 	public void fill_bar(){
-		int temp = PlayerPrefs.GetInt(weapon_name);
-		bar_image.fillAmount = temp * 0.2f ;
+		int level = PlayerPrefs.GetInt(weapon_name);
+		bar_image.fillAmount = level * 0.2f ;
 
-		if(temp < final_value){
-			++temp;
-			upgrade_price_text.text = upgrade_prices[temp].ToString();
+		if(level < final_value){
+			++level;
+			upgrade_price_text.text = upgrade_prices[level].ToString();
 		}
 		else{
 			upgrade_btn.SetActive(false);
 			upgrade_price_text.text = "UPGRADED" ;
 		}
 
-		next_invent_no = temp ;
+		next_invent_no = level ;
 	}
 
 	public void upgrade_pressed(){
-		int temp = PlayerPrefs.GetInt("total_coins",0);
+		int coins = PlayerPrefs.GetInt("total_coins",0);
 		int price = int.Parse( upgrade_price_text.text);
 
-		if(temp >= price){
+		if(coins >= price){
 			PlayerPrefs.SetInt(weapon_name , next_invent_no);
 			fill_bar();
-			temp -= price;
-			PlayerPrefs.SetInt("total_coins", temp);
+			coins -= price;
+			PlayerPrefs.SetInt("total_coins", coins);
 			transform.root.gameObject.transform.Find("Weapon_Selection").gameObject.SendMessage ("show_total_coins");
 		}
 		else{
