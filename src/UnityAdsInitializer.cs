@@ -12,9 +12,7 @@ public class UnityAdsInitializer : MonoBehaviour
 	[SerializeField] string			iosGameId = "YOUR_IOS_GAME_ID";
 	void Start ()
 	{
-			string gameId = null;
-
-		gameId = androidGameId;
+		string gameId = androidGameId;
 
 		if(Advertisement.isSupported)
 		{
