@@ -14,7 +14,7 @@ int counter_wand;
 
 
 Transform[] attacking_positions;
-bool[] attacking_free_poses;
+bool[] attacking_pos_locked;
 
 int counter_attack_pos;
 
@@ -31,18 +31,18 @@ int counter_attack_pos;
 
 		}
 
-	dest_positions dest_posssss = GameObject.FindGameObjectWithTag("dest_pos").GetComponent<dest_positions>();
+	dest_positions destinations = GameObject.FindGameObjectWithTag("dest_pos").GetComponent<dest_positions>();
 
-		attacking_positions = new Transform[dest_posssss.dest_pos.Length];
+		attacking_positions = new Transform[destinations.dest_pos.Length];
 
 
 		int i = 0;
-		foreach(Transform possss in dest_posssss.dest_pos)
+		foreach(Transform pos in destinations.dest_pos)
 		{
-			attacking_positions[i] = possss;
+			attacking_positions[i] = pos;
 			i ++;
 		}
-		attacking_free_poses = new bool[attacking_positions.Length];
+		attacking_pos_locked = new bool[attacking_positions.Length];
 
 
 	}
@@ -99,7 +99,7 @@ int counter_attack_pos;
 		counter = 0;
 		counter_attack_pos = Random.Range(0 , attacking_positions.Length);
 		counter ++;
-		while( attacking_free_poses[counter_attack_pos] == true && counter <= 4)
+		while( attacking_pos_locked[counter_attack_pos] == true && counter <= 4)
 		{
 
 		counter ++;
@@ -118,10 +118,10 @@ int counter_attack_pos;
 			if(recieve != -1)
 			{
 				
-				attacking_free_poses[recieve] = false;
+				attacking_pos_locked[recieve] = false;
 				
 			}
-			attacking_free_poses[counter_attack_pos] = true;
+			attacking_pos_locked[counter_attack_pos] = true;
 			attack_script.next_pos_is(attacking_positions[counter_attack_pos],counter_attack_pos);
 			
 		}
@@ -138,7 +138,7 @@ public IEnumerator give_position(enemy_attacking_1 attack_script , int recieve)
 		counter_attack_pos = Random.Range(0 , attacking_positions.Length);
 		
 		
-		while( attacking_free_poses[counter_attack_pos] == true )
+		while( attacking_pos_locked[counter_attack_pos] == true )
 		{
 
 			
@@ -150,10 +150,10 @@ public IEnumerator give_position(enemy_attacking_1 attack_script , int recieve)
 	if(recieve != -1)
 			{
 				
-				attacking_free_poses[recieve] = false;
+				attacking_pos_locked[recieve] = false;
 				
 			}
-			attacking_free_poses[counter_attack_pos] = true;
+			attacking_pos_locked[counter_attack_pos] = true;
 			
 			attack_script.next_pos_is(attacking_positions[counter_attack_pos],counter_attack_pos);
 
@@ -170,11 +170,11 @@ public void release_wand_pos(int no)
 	}
 	public void release_attacking_pos(int no)
 	{
-	if(no >= attacking_free_poses.Length || no < 0)
+	if(no >= attacking_pos_locked.Length || no < 0)
 	{
 		return;
 	}
-		attacking_free_poses[no] = false;
+		attacking_pos_locked[no] = false;
 
 	}
 
