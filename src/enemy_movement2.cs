@@ -48,8 +48,7 @@ public class enemy_movement2 : MonoBehaviour {
 		if (is_normal_moving)
 		{
 			//										POLISH
-			float speedy_is = speed * Time.deltaTime;
-			transform.position = Vector3.MoveTowards (transform.position, target_transform.position, speedy_is);
+			transform.position = Vector3.MoveTowards (transform.position, target_transform.position, speed * Time.deltaTime);
 			transform.LookAt (target_transform);
 			//																		POLISH
 			counter++;
@@ -141,8 +140,7 @@ public class enemy_movement2 : MonoBehaviour {
 	//																		POLISH
 	public void play_idle_anim ()
 	{
-		int count = Random.Range (0, 3);
-		anim_controller.SetFloat ("rand_idle", count);
+		anim_controller.SetFloat ("rand_idle", Random.Range (0, 3));
 		anim_controller.SetFloat ("mover_speed", 0.1f);
 		waiting_end_state = true;
 		wait_for_anim_start = true;
@@ -160,9 +158,9 @@ public class enemy_movement2 : MonoBehaviour {
 	public void request_for_next_pos ()
 	{
 		//													EXP
-		int spwn_array_length = wandering_class_trans.class_of_trans_array [my_spawn_id_is].trasn.Length;
-		spwn_array_length--;
-		if (switcher == spwn_array_length)
+		int last_index = wandering_class_trans.class_of_trans_array [my_spawn_id_is].trasn.Length;
+		last_index--;
+		if (switcher == last_index)
 		{
 			switcher = 0;
 		}
@@ -170,8 +168,7 @@ public class enemy_movement2 : MonoBehaviour {
 		{
 			switcher++;
 		}
-		Transform temp_transform = wandering_class_trans.class_of_trans_array [my_spawn_id_is].trasn [switcher];
-		next_pos_is (temp_transform, switcher);
+		next_pos_is (wandering_class_trans.class_of_trans_array [my_spawn_id_is].trasn [switcher], switcher);
 	}
 
 	public void next_pos_is (Transform target_transform_is, int next_pos_number)
