@@ -16,7 +16,7 @@ public class bird_movement_1 : MonoBehaviour {
 	Vector3 current_target, final_target;
 	float chasing_speed = 10;
 	int current_pt = -1;
-	int rand_pt;
+	int route_pt;
 	float damping = 0.9f;
 
 	bool can_alert_local, can_fail_level_local;
@@ -55,8 +55,8 @@ public class bird_movement_1 : MonoBehaviour {
 					}
 
 					if (can_alert_local) {
-						var _temps = GameObject.FindGameObjectsWithTag ("enemy_soldier");
-						foreach (var item in _temps) {
+						var soldiers = GameObject.FindGameObjectsWithTag ("enemy_soldier");
+						foreach (var item in soldiers) {
 							item.SendMessage ("start_action");
 						}
 					}
@@ -78,12 +78,12 @@ public class bird_movement_1 : MonoBehaviour {
 	{
 		// GetComponentsInChildren includes the container's own transform at index 0, so the wrap
 		// goes to 1. With 4 entries, the route runs 1, 2, 3, 1, and so on.
-		rand_pt++;
+		route_pt++;
 
-		if (rand_pt >= way_points.Length)
-			rand_pt = 1;
+		if (route_pt >= way_points.Length)
+			route_pt = 1;
 
-		current_pt = rand_pt;
+		current_pt = route_pt;
 		current_target = way_points [current_pt].position;
 		is_moving = true;
 

@@ -16,7 +16,7 @@ public class bird_movement_Boat : MonoBehaviour {
 	Vector3 current_target, final_target;
 	float chasing_speed = 10;
 	int current_pt = -1;
-	int rand_pt;
+	int route_pt;
 	float damping = 0.9f;
 
 	bool can_alert_local, can_fail_level_local;
@@ -52,8 +52,8 @@ public class bird_movement_Boat : MonoBehaviour {
 						GameObject.FindGameObjectWithTag ("ingamegui").SendMessage ("game_lost_called");
 					}
 					if (can_alert_local) {
-						var _temps = GameObject.FindGameObjectsWithTag ("enemy_soldier");
-						foreach (var item in _temps) {
+						var soldiers = GameObject.FindGameObjectsWithTag ("enemy_soldier");
+						foreach (var item in soldiers) {
 							item.SendMessage ("start_action");
 						}
 					}
@@ -74,12 +74,12 @@ public class bird_movement_Boat : MonoBehaviour {
 	{
 		// Index 0 is the container itself, so after the last child the route restarts at 1. With 5
 		// entries, it runs 1, 2, 3, 4, 1.
-		rand_pt++;
+		route_pt++;
 
-		if (rand_pt >= way_points.Length)
-			rand_pt = 1;
+		if (route_pt >= way_points.Length)
+			route_pt = 1;
 
-		current_pt = rand_pt;
+		current_pt = route_pt;
 		current_target = way_points [current_pt].position;
 		is_moving = true;
 
