@@ -61,13 +61,13 @@ public class radial_slider_zoom : MonoBehaviour
 					if (touch.phase == TouchPhase.Moved && slider_finger_id == touch.fingerId) 
 					{
 						// Dragging downward gives a positive value: the drop from the start height
-						// as a percentage of that height, since temp reduces to start_pos_val.
+						// as a percentage of that height, since start_height reduces to start_pos_val.
 						// Example: a start at y 400 and a current y of 300 give 100 * 100 / 400 =
 						// 25.
 						final_change = start_pos_val - touch.position.y;
 						_value = final_change * 100.0f;
-						var temp = Screen.height - (Screen.height - start_pos_val);
-						_value = _value / temp;
+						var start_height = Screen.height - (Screen.height - start_pos_val);
+						_value = _value / start_height;
 						value_change (_value);
 						var gun_obj = GameObject.FindGameObjectWithTag ("gun");
 						gun_obj.SendMessage ("fov_radial_slider_value", _value);

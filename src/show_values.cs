@@ -87,13 +87,11 @@ public class show_values : MonoBehaviour {
 		int total = 0;
 		for (int i = 0; i < 3; i++) {
 			
-			string temp_str = PlayerPrefs.GetString ("stars_value" + (i + 1));
+			string stars_str = PlayerPrefs.GetString ("stars_value" + (i + 1));
 
 			for (int j = 1; j <= total_levels; j++) {
 				 
-				int temp_num = (int)char.GetNumericValue (temp_str [j]);
-
-				total += temp_num;
+				total += (int)char.GetNumericValue (stars_str [j]);
 			}
 		
 		}
