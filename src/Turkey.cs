@@ -9,22 +9,22 @@ public class Turkey : Singleton<Turkey>
 		get{ return Singleton<Turkey>.mInstance;}
 	}
 	//passing words to specific game object
-	public void what_is_translataion(int temp,GameObject reciever){
+	public void what_is_translataion(int word_no,GameObject reciever){
 
 		for (int i = 0; i < Texts.Length; i++) {
-			if (i == temp) {
+			if (i == word_no) {
 				//passing to Language_changer file
 				reciever.SendMessage ("translated_text_is", Texts [i]);
 			}
 		}
 	}
 	//implemanting important of words
-	public void save_words(int temp){
-		set__words (temp);
+	public void save_words(int word_count){
+		set__words (word_count);
 	}
 	//text given to words
-	public void set__words(int temp){
-		Texts = new string[temp];
+	public void set__words(int word_count){
+		Texts = new string[word_count];
 		Texts[0]="Bizi değerlendirin";
 		Texts[1]="Daha fazla oyun";
 		Texts[2]="Oyun";

@@ -9,22 +9,22 @@ public class Japanese : Singleton<Japanese>
 	}
 	
 	string[] Texts;
-	public void what_is_translataion(int temp,GameObject reciever ){
+	public void what_is_translataion(int word_no,GameObject reciever ){
 		
 		int i = 0;
 		while (i < Texts.Length ) {
-			if(i == temp){
+			if(i == word_no){
 				reciever.SendMessage ("translated_text_is" ,Texts[i]);
 				break;
 			}
 			++i;
 		}
 	}
-	public void save_words(int temp){
-		set__words(temp);
+	public void save_words(int word_count){
+		set__words(word_count);
 	}
-	public void set__words(int temp){
-		Texts = new string[temp];
+	public void set__words(int word_count){
+		Texts = new string[word_count];
 
 		Texts[0]="私たちを評価してください";
 		Texts[1]="他のゲーム";
