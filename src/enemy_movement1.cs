@@ -51,10 +51,10 @@ public class enemy_movement1 : MonoBehaviour {
 	Transform target_transform_for_firing;
 
 
-	bool is_firing_mode_already_on = true;
+	bool is_first_firing_mode = true;
 
 
-	bool pillar_bool;
+	bool idling_at_pillar;
 
 	bool firsttime_look_towards_player_bool = true;
 
@@ -268,7 +268,7 @@ public class enemy_movement1 : MonoBehaviour {
 
 					if (anim.GetCurrentAnimatorStateInfo (0).IsTag ("idle_for_pillar")) {
 
-						pillar_bool = true;
+						idling_at_pillar = true;
 
 					}
 				}
@@ -293,7 +293,7 @@ public class enemy_movement1 : MonoBehaviour {
 
 
 
-		if (pillar_bool) {
+		if (idling_at_pillar) {
 
 			if (!one_time) {
 
@@ -327,13 +327,13 @@ public class enemy_movement1 : MonoBehaviour {
 
 
 
-		if (counter_pillar >= 5 && pillar_bool) {
+		if (counter_pillar >= 5 && idling_at_pillar) {
 
 
 			counter_pillar = 0;
 
 
-			if (Vector3.Distance (this.transform.position, rec_pos_pillar.position) < 2 && pillar_bool) {
+			if (Vector3.Distance (this.transform.position, rec_pos_pillar.position) < 2 && idling_at_pillar) {
 
 				this.gameObject.transform.LookAt (player_look_pos);
 
@@ -363,7 +363,7 @@ public class enemy_movement1 : MonoBehaviour {
 
 
 
-		if (pillar_bool && pillar_check) {
+		if (idling_at_pillar && pillar_check) {
 
 			if (!anim.GetCurrentAnimatorStateInfo (0).IsTag ("firing_stand_tag")) {
 
@@ -408,7 +408,7 @@ public class enemy_movement1 : MonoBehaviour {
 
 			navmesh.speed = 4;
 
-			pillar_bool = false;
+			idling_at_pillar = false;
 
 			one_time = false;
 
@@ -577,10 +577,10 @@ public class enemy_movement1 : MonoBehaviour {
 
 		}
 
-		if (is_firing_mode_already_on) {
+		if (is_first_firing_mode) {
 
 			get_destination_position_script ();
-			is_firing_mode_already_on = false;
+			is_first_firing_mode = false;
 
 			firsttime_look_towards_player_bool = true;
 			dest_positions_script.get_random_position_for_firing (this, recieve_pos_firing);
