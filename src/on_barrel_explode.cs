@@ -76,22 +76,22 @@ public class on_barrel_explode : MonoBehaviour {
 
 		if (is_building && health <= 0) {
 
-			foreach (GameObject destroy_prefabs in destroy_prefab) {
+			foreach (GameObject prefab in destroy_prefab) {
 
 
 
-				Instantiate (destroy_prefabs, this.transform.position, this.transform.rotation);
+				Instantiate (prefab, this.transform.position, this.transform.rotation);
 
 			}
 
 			StartCoroutine (check_and_strike ());
 		} else if (!is_building) {
 
-			foreach (GameObject destroy_prefabs in destroy_prefab) {
+			foreach (GameObject prefab in destroy_prefab) {
 
 
 
-				Instantiate (destroy_prefabs, this.transform.position,  Quaternion.Euler(-90,0,0));
+				Instantiate (prefab, this.transform.position,  Quaternion.Euler(-90,0,0));
 
 			}
 
@@ -116,22 +116,22 @@ public class on_barrel_explode : MonoBehaviour {
 
 		if (is_building == true) {
 
-			foreach (GameObject destroy_prefabs in destroy_prefab) {
+			foreach (GameObject prefab in destroy_prefab) {
 
 
 
-				Instantiate (destroy_prefabs, this.transform.position, this.transform.rotation);
+				Instantiate (prefab, this.transform.position, this.transform.rotation);
 
 			}
 
 			StartCoroutine (check_and_strike ());
 		} else if (is_building == false) {
 
-			foreach (GameObject destroy_prefabs in destroy_prefab) {
+			foreach (GameObject prefab in destroy_prefab) {
 
 
 
-				Instantiate (destroy_prefabs, this.transform.position,  Quaternion.Euler(-90,0,0));
+				Instantiate (prefab, this.transform.position,  Quaternion.Euler(-90,0,0));
 
 			}
 
@@ -148,35 +148,35 @@ public class on_barrel_explode : MonoBehaviour {
 
 		yield return null;
 
-		foreach (GameObject enemys in GameObject.FindGameObjectsWithTag ("enemy_soldier")) {
+		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag ("enemy_soldier")) {
 
-			if (enemys != null) {
+			if (enemy != null) {
 
-				float distance = Vector3.Distance (enemys.transform.position, transform.position);
+				float distance = Vector3.Distance (enemy.transform.position, transform.position);
 
-				if (distance < 20 && enemys != null && is_building == true) {
-
-
-					enemys.SendMessage ("die_with_building", SendMessageOptions.DontRequireReceiver);
-
-				}
-
-				if (distance < min_explode_distance && enemys != null) {
+				if (distance < 20 && enemy != null && is_building == true) {
 
 
-					enemys.SendMessage ("die_with_barrel_explosion");
-
-				} else if (distance < max_explode_distance && enemys != null) {
-
-					enemys.SendMessage ("damage_is",50f);
+					enemy.SendMessage ("die_with_building", SendMessageOptions.DontRequireReceiver);
 
 				}
 
+				if (distance < min_explode_distance && enemy != null) {
 
 
-				if (enemys != null) {
+					enemy.SendMessage ("die_with_barrel_explosion");
 
-					enemys.SendMessage ("start_shooting", SendMessageOptions.DontRequireReceiver);
+				} else if (distance < max_explode_distance && enemy != null) {
+
+					enemy.SendMessage ("damage_is",50f);
+
+				}
+
+
+
+				if (enemy != null) {
+
+					enemy.SendMessage ("start_shooting", SendMessageOptions.DontRequireReceiver);
 
 				}
 
