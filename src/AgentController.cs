@@ -16,7 +16,7 @@ public class AgentController : MonoBehaviour
     {
         if (!pointerObj)
         {
-            pointerObj = Instantiate(pointer, transform.position, Quaternion.identity) as GameObject;
+            pointerObj = Instantiate(pointer, transform.position, Quaternion.identity);
         }
 
         agent = GetComponent<NavMeshAgent>();

@@ -190,7 +190,7 @@ public class enemy_spawner : MonoBehaviour {
 		{
 			for (int i = 1; i <= number_of_humvees [level_no] ; i++)
 			{
-				Invoke ("make_humvee", (float)(i * 10));
+				Invoke ("make_humvee", i * 10);
 			}
 		}
 	}
@@ -199,7 +199,7 @@ public class enemy_spawner : MonoBehaviour {
 	{
 		for (int i = 1; i <= number_of_helis[level_no] ; i++)
 		{
-			Invoke ("make_heli", (float)(i * 12));
+			Invoke ("make_heli", i * 12);
 		}
 	}
 
