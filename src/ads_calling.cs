@@ -16,7 +16,7 @@ public class ads_calling : MonoBehaviour
 	private int ads_started_with = 0;
     string[] formation = new string[] { "ShowInterstitial_Fb", "show_untiy_ad", "ShowFill_Fb", "show_CB_ins", "show_CB_home" , };
 	string[] selected_formation;
-	GameObject is_double_coins;
+	GameObject reward_requester;
 	int total_ads_network = 2;
 	private int start_ad_formation_counter = 0;
 	private int ad_counter = 0;//current ad formation index
@@ -95,11 +95,11 @@ public class ads_calling : MonoBehaviour
 		return two_avail;
 	}
 	
-	public void show_reward (GameObject temp)
+	public void show_reward (GameObject requester)
 	{
 		// Kept so that ad_the_reward, which is sent once a video finishes, knows which button
 		// asked for it.
-		is_double_coins = temp;
+		reward_requester = requester;
 		if (CB_script.is_reward_avail () == true)
 		{
 			CB_script.show_CB_reward_video ();
@@ -113,13 +113,13 @@ public class ads_calling : MonoBehaviour
 	
 	public void ad_the_reward ()
 	{
-		if (is_double_coins == null)
+		if (reward_requester == null)
 		{
 			return;
 		}
 		// A nec_coins tag pays through the menu in build index 1 or the gameplay GUI in index 2,
 		// and other scenes pay nothing.
-		if (is_double_coins.tag == "double_coins")
+		if (reward_requester.tag == "double_coins")
 		{
 			ingameGUI_script = FindObjectOfType(typeof(InGameGUI)) as InGameGUI;
 			if (ingameGUI_script != null)
@@ -128,7 +128,7 @@ public class ads_calling : MonoBehaviour
 			}
 		}
 		
-		if (is_double_coins.tag == "nec_coins")
+		if (reward_requester.tag == "nec_coins")
 		{
 			Scene scene = SceneManager.GetActiveScene ();
 			if (scene.buildIndex == 1)
