@@ -69,11 +69,11 @@ public class air_strike_movement : MonoBehaviour
 	}
 	public IEnumerator destroy_all_enemies()
 	{
-		GameObject[] _temp = GameObject.FindGameObjectsWithTag ("enemy_soldier");
+		GameObject[] soldiers = GameObject.FindGameObjectsWithTag ("enemy_soldier");
 		
-		if (_temp.Length != 0)
+		if (soldiers.Length != 0)
 		{
-			foreach (var item in _temp) 
+			foreach (var item in soldiers) 
 			{
 				if (item != null)
 					item.SendMessage ("die_with_air_strike", SendMessageOptions.DontRequireReceiver);
@@ -81,10 +81,10 @@ public class air_strike_movement : MonoBehaviour
 				yield return new WaitForSeconds (0.1f);
 			}
 		}
-		GameObject[] _temp_2 = GameObject.FindGameObjectsWithTag ("Enemy");
-		if (_temp_2.Length != 0) 
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag ("Enemy");
+		if (enemies.Length != 0) 
 		{
-			foreach (var item in _temp_2) 
+			foreach (var item in enemies) 
 			{
 			}
 		}

@@ -67,8 +67,7 @@ public class nec_selection : MonoBehaviour {
 	/// </summary>
 	void show_val()
 	{
-		show_values[] val_text = Object.FindObjectsOfType (typeof(show_values)) as show_values[];
-		foreach (show_values item in val_text) {
+		foreach (show_values item in Object.FindObjectsOfType (typeof(show_values)) as show_values[]) {
 			item.show ();
 		}
 	}
