@@ -152,7 +152,7 @@ public class main_menu_1 : MonoBehaviour {
 		}
 		// Keeps the screen awake and locks landscape-left. The banner request only goes out when
 		// the ads object exists and read_date.dev_release is true.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		Show_Banner ();
 		}
@@ -377,16 +377,16 @@ public class main_menu_1 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// temp 1 stores 1, so later exits show the rate panel; temp 0 stores 0, so later exits quit at
+	/// answer 1 stores 1, so later exits show the rate panel; answer 0 stores 0, so later exits quit at
 	/// once; other values do nothing.
 	/// </summary>
-	public void yes_or_no(int temp)
+	public void yes_or_no(int answer)
 	{
-		if (temp == 1) {
+		if (answer == 1) {
 			want_to_rate.SetActive (false);
 			PlayerPrefs.SetInt ("yes_no_rate_us", 1);
 			show_pop_up ();
-		} else if (temp == 0) {
+		} else if (answer == 0) {
 			
 			want_to_rate.SetActive (false);
 			PlayerPrefs.SetInt ("yes_no_rate_us", 0);
