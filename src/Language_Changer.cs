@@ -105,7 +105,7 @@ public class Language_Changer : MonoBehaviour {
 	//
 	public static int language_number;
 	private Text my_text;
-	private int selected_text_count_is = 0;
+	private int selected_text_index = 0;
 	GameObject[] lang_objs;
 	GameObject lang_parent_obj;
 
@@ -147,127 +147,127 @@ public class Language_Changer : MonoBehaviour {
 				//english instance save words
 				English.Instance.save_words(Enum.GetValues(typeof(Word_is)).Length);
 				//choosing to send to class always a word.
-				string temp = typesStrings[(int)word_text_is];
+				string word_name = typesStrings[(int)word_text_is];
 				//checking the correct message and its number to send to english class
 				for(int i=0;i<typesStrings.Length;i++)
 				{
-					if(temp == typesStrings[i])
+					if(word_name == typesStrings[i])
 					{
-						selected_text_count_is = i;
+						selected_text_index = i;
 						break;
 					}
 				}
 				//sending number of word and this game object to english class
-				English.Instance.what_is_translataion (selected_text_count_is, this.gameObject);
+				English.Instance.what_is_translataion (selected_text_index, this.gameObject);
 
 			}
 			//Same as above
 			if(language_number == 2){
 				Chinese.Instance.save_words(Enum.GetValues(typeof(Word_is)).Length);
-				string temp = typesStrings[(int)word_text_is];				
+				string word_name = typesStrings[(int)word_text_is];				
 				for(int i=0;i<typesStrings.Length;i++)
 				{
-					if(temp == typesStrings[i])
+					if(word_name == typesStrings[i])
 					{
-						selected_text_count_is = i;
+						selected_text_index = i;
 						break;
 					}
 				}
-				Chinese.Instance.what_is_translataion (selected_text_count_is, this.gameObject);
+				Chinese.Instance.what_is_translataion (selected_text_index, this.gameObject);
 
 			}
 			if(language_number == 3){
 				Turkey.Instance.save_words(Enum.GetValues(typeof(Word_is)).Length);
-				string temp = typesStrings[(int)word_text_is];				
+				string word_name = typesStrings[(int)word_text_is];				
 				for(int i=0;i<typesStrings.Length;i++)
 				{
-					if(temp == typesStrings[i])
+					if(word_name == typesStrings[i])
 					{
-						selected_text_count_is = i;
+						selected_text_index = i;
 						break;
 					}
 				}
-				Turkey.Instance.what_is_translataion (selected_text_count_is, this.gameObject);
+				Turkey.Instance.what_is_translataion (selected_text_index, this.gameObject);
 			}
 			if(language_number == 4){
 				Russia.Instance.save_words(Enum.GetValues(typeof(Word_is)).Length);
-				string temp = typesStrings[(int)word_text_is];				
+				string word_name = typesStrings[(int)word_text_is];				
 				for(int i=0;i<typesStrings.Length;i++)
 				{
-					if(temp == typesStrings[i])
+					if(word_name == typesStrings[i])
 					{
-						selected_text_count_is = i;
+						selected_text_index = i;
 						break;
 					}
 				}
-				Russia.Instance.what_is_translataion (selected_text_count_is, this.gameObject);
+				Russia.Instance.what_is_translataion (selected_text_index, this.gameObject);
 
 			}
 			if(language_number == 5){
 				Arabic.Instance.save_words(Enum.GetValues(typeof(Word_is)).Length);
-				string temp = typesStrings[(int)word_text_is];				
+				string word_name = typesStrings[(int)word_text_is];				
 				for(int i=0;i<typesStrings.Length;i++)
 				{
-					if(temp == typesStrings[i])
+					if(word_name == typesStrings[i])
 					{
-						selected_text_count_is = i;
+						selected_text_index = i;
 						break;
 					}
 				}
-				Arabic.Instance.what_is_translataion (selected_text_count_is, this.gameObject);
+				Arabic.Instance.what_is_translataion (selected_text_index, this.gameObject);
 			}
 			if(language_number == 6){
 				Spanish.Instance.save_words(Enum.GetValues(typeof(Word_is)).Length);
-				string temp = typesStrings[(int)word_text_is];				
+				string word_name = typesStrings[(int)word_text_is];				
 				for(int i=0;i<typesStrings.Length;i++)
 				{
-					if(temp == typesStrings[i])
+					if(word_name == typesStrings[i])
 					{
-						selected_text_count_is = i;
+						selected_text_index = i;
 						break;
 					}
 				}
-				Spanish.Instance.what_is_translataion (selected_text_count_is, this.gameObject);
+				Spanish.Instance.what_is_translataion (selected_text_index, this.gameObject);
 			}
 			if(language_number == 7){
 				Vietniem.Instance.save_words(Enum.GetValues(typeof(Word_is)).Length);
-				string temp = typesStrings[(int)word_text_is];				
+				string word_name = typesStrings[(int)word_text_is];				
 				for(int i=0;i<typesStrings.Length;i++)
 				{
-					if(temp == typesStrings[i])
+					if(word_name == typesStrings[i])
 					{
-						selected_text_count_is = i;
+						selected_text_index = i;
 						break;
 					}
 				}
-				Vietniem.Instance.what_is_translataion (selected_text_count_is, this.gameObject);
+				Vietniem.Instance.what_is_translataion (selected_text_index, this.gameObject);
 			}
 			if(language_number == 8){
 				Indonesia.Instance.save_words(Enum.GetValues(typeof(Word_is)).Length);
-				string temp = typesStrings[(int)word_text_is];				
+				string word_name = typesStrings[(int)word_text_is];				
 				for(int i=0;i<typesStrings.Length;i++)
 				{
-					if(temp == typesStrings[i])
+					if(word_name == typesStrings[i])
 					{
-						selected_text_count_is = i;
+						selected_text_index = i;
 						break;
 					}
 				}
-				Indonesia.Instance.what_is_translataion (selected_text_count_is, this.gameObject);
+				Indonesia.Instance.what_is_translataion (selected_text_index, this.gameObject);
 			}
 			if(language_number == 9){
 				//last category of language
 				Japanese.Instance.save_words(Enum.GetValues(typeof(Word_is)).Length);
-				string temp = typesStrings[(int)word_text_is];				
+				string word_name = typesStrings[(int)word_text_is];				
 				for(int i=0;i<typesStrings.Length;i++)
 				{
-					if(temp == typesStrings[i])
+					if(word_name == typesStrings[i])
 					{
-						selected_text_count_is = i;
+						selected_text_index = i;
 						break;
 					}
 				}
-				Japanese.Instance.what_is_translataion (selected_text_count_is, this.gameObject);
+				Japanese.Instance.what_is_translataion (selected_text_index, this.gameObject);
 			}
 		}
 		else{
@@ -282,14 +282,14 @@ public class Language_Changer : MonoBehaviour {
 		}
 	}
 	//some changes to make language correct format
-	public void translated_text_is(string temp)
+	public void translated_text_is(string translated)
 	{
 		if(my_text != null){
 			if(language_number == 5){
-				my_text.text = ArabicFixer.Fix(temp);
+				my_text.text = ArabicFixer.Fix(translated);
 			}
 			else{
-				my_text.text = temp;
+				my_text.text = translated;
 			}
 		}
 	}
