@@ -22,26 +22,26 @@ public class sensitivity_value : MonoBehaviour {
 		
 		// For example, slider 0.3 stores 0.6; slider 0 is clamped to 0.1, and set_value then moves
 		// the slider to 0.05.
-		float temp = sen_slider.value * 2f;
-		temp = Mathf.Clamp (temp, 0.1f, 2f);
+		float sensitivity = sen_slider.value * 2f;
+		sensitivity = Mathf.Clamp (sensitivity, 0.1f, 2f);
 
-		PlayerPrefs.SetFloat ("sen_value", temp);
+		PlayerPrefs.SetFloat ("sen_value", sensitivity);
 		set_value ();
 
 	}
 
 	public void set_value()
 	{
-		float temp_1;
+		float slider_value;
 		// On first use, 1 is stored and the slider is set to 0.5.
 		if (!PlayerPrefs.HasKey ("sen_value")) {
 			PlayerPrefs.SetFloat ("sen_value", 1f);
-			temp_1 = 0.5f;
+			slider_value = 0.5f;
 		} else {
-			temp_1 = PlayerPrefs.GetFloat ("sen_value");
-			temp_1 = temp_1 / 2f;
+			slider_value = PlayerPrefs.GetFloat ("sen_value");
+			slider_value = slider_value / 2f;
 		}
-		sen_slider.value = temp_1;
-		MouseLook.sensitivity = temp_1 * 2f;
+		sen_slider.value = slider_value;
+		MouseLook.sensitivity = slider_value * 2f;
 	}
 }
