@@ -20,7 +20,7 @@ public float damage_is;
 
    public GameObject explosion;
 
-   bool is_call;
+   bool rocket_hit_sent;
 
    player_damage_controller player_damage_script;
 
@@ -59,9 +59,9 @@ public float damage_is;
 				{
 
 						Instantiate(explosion,transform.position,Quaternion.identity);
-						if(!is_call)
+						if(!rocket_hit_sent)
 						{
-							is_call = true;
+							rocket_hit_sent = true;
 							GameObject.FindGameObjectWithTag("rocket_damage_controller").SendMessage("rocket_hit",transform);
 						
 							if(target_object.tag == "explosion_barrel")
@@ -101,9 +101,9 @@ public float damage_is;
 
 						Instantiate(explosion,transform.position,Quaternion.identity);
 
-						if(!is_call)
+						if(!rocket_hit_sent)
 						{
-							is_call = true;
+							rocket_hit_sent = true;
 							GameObject.FindGameObjectWithTag("rocket_damage_controller").SendMessage("rocket_hit",transform);
 							if(target_object.tag == "explosion_barrel")
 							{
@@ -151,9 +151,9 @@ public float damage_is;
 
 						Instantiate(explosion,transform.position,Quaternion.identity);
 
-						if(!is_call)
+						if(!rocket_hit_sent)
 						{
-							is_call = true;
+							rocket_hit_sent = true;
 							GameObject.FindGameObjectWithTag("rocket_damage_controller").SendMessage("rocket_hit",transform);
 							if(target_object.tag == "explosion_barrel")
 							{
